@@ -1023,9 +1023,9 @@ public class ASTRAL : MonoBehaviour
 
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
 
-        // Holds the achievements and the cutscene unlock until the typer reports WAIT, so the
+        // Holds the achievements and the cutscene unlock until the typer reports IDLE, so the
         // player stays locked for the whole conversation.
-        while (GameMaster.GM.UI.Typer != UI.TyperState.WAIT)
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using SaveSystem;
+using static SaveSystem;
 
 public class BLINDGAZE : MonoBehaviour
 {

@@ -32,7 +32,7 @@ public class BIRD : MonoBehaviour
     void Awake()
     {
         ANIM = GetComponent<Animator>();
-        if(DIR == MotherBrain.DIRECTION.NONE)
+        if(DIR == MotherBrain.DIRECTION.NULL)
         {
             ANIM.SetTrigger("STATIC");
         }

@@ -3,20 +3,21 @@ using UnityEngine;
 
 
 //==================BONNIE 1 CLASS======================
-public class BONNIE1: MonoBehaviour
+public partial class BEAKSTON: Enemy
 {
 
 }
 
 
 //==================BONNIE 2 CLASS======================
-public class BONNIE2: MonoBehaviour
+public partial class BONNIE_BOSS: Enemy
 {
     public List<Interactable> SHIELD;
     public DK_AXE SCYTHE;
 
     public void AGRO()
     {
+        DORMANT = false;
 
     }
 
@@ -30,6 +31,7 @@ public class BONNIE2: MonoBehaviour
 
     public void VAULT_HIT()
     {
+        TAKE_DAMAGE();
         
     }
 }

@@ -644,7 +644,7 @@ public class COAL : MonoBehaviour
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         // Achievements and the unlock wait until the typewriter is inactive, so the cutscene lock
         // holds through the whole conversation.
-        while (GameMaster.GM.UI.Typer != UI.TYPER_STATE.INACTIVE)
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }

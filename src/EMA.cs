@@ -281,7 +281,7 @@ public class EMA : MonoBehaviour
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         // Waits until the typer returns to INACTIVE; queuing the next chat sooner would clear
         // Chatter while it is still being shown.
-        while (GameMaster.GM.UI.Typer != UI.TYPER_STATE.INACTIVE) { yield return null; }
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }
         //SCENE CHANGES TO PARK AND WE WATCH YANA GET BULLIED BY YSMERELDA
         GameMaster.GM.UI.ScreenTransition(true);
         yield return new WaitForSeconds(1.0f);
@@ -292,7 +292,7 @@ public class EMA : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(44, 0, "EW,*KEEP AWAY FROM ME FREAK.", "GUPPIE", 6));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPER_STATE.INACTIVE) { yield return null; }
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(25, 1, "WHY ARE YOU ALL SO MEAN TO ME?*DID I DO SOMETHING WRONG?", "YANA", 7));
         Chatter.Add(UI.CreateSpeech(44, 0, "YEAH.*LOOKIN' AT US WITH YOUR CREEPY*EYES.", "GUPPIE", 6));
@@ -308,7 +308,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(45, 0, "IS SHE CRYING?", "RUBY", 7));
         Chatter.Add(UI.CreateSpeech(46, 1, "BETTER NOT CRY.*THE KNIGHTS DON'T TAKE*CRYBABIES.", "YSMERELDA", 7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPER_STATE.INACTIVE) { yield return null; }//UNGIFTED APPEARS
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }//UNGIFTED APPEARS
         // The second CG is shown without a transition, directly after the previous chat ends.
         GameMaster.GM.CG.INITIATE(58, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
@@ -322,7 +322,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(44, 0, "DO YOU KNOW WHO YOU ARE MESSING*WITH?", "GUPPIE", 6));
         Chatter.Add(UI.CreateSpeech(46, 1, "HUSH GUPPIE.*WE'LL SEE YOU ON THE COURT*UNGIFTED.", "YSMERELDA", 7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.TYPER_STATE.INACTIVE) { yield return null; }
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }
         //CUT TO EMA TALKING WITH YANA
         GameMaster.GM.UI.DOOR_TRANSITION(true);
         yield return new WaitForSeconds(1.0f);

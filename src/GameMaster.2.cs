@@ -582,14 +582,14 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(27, 0, "ANOTHER INTRUDER?*HOW DARE YOU COME HERE!*WHY CAN'T YOU ALL JUST*LEAVE ME ALONE!", "???", 5));
         Chatter.Add(UI.CreateSpeech(1, 6, "I'M SORRY!*I DIDN'T MEAN TO COME HERE*VIVIAN MADE THIS GATE-", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TypingType.TYPING_OFF) { yield return null; }
+        while (UI.Typer != UI.TyperState.IDLE) { yield return null; }
 
         Chatter.Clear();
         CG.INITIATE(83, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Add(UI.CreateSpeech(27, 0, "VIVIAN!?*VIVIAN!*THAT LITTLE PEST!*SO YOU'RE HERE FOR HER ARE YOU?", "???", 5));
         Chatter.Add(UI.CreateSpeech(1, 6, "NO!*I AM-", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TypingType.TYPING_OFF) { yield return null; }
+        while (UI.Typer != UI.TyperState.IDLE) { yield return null; }
         CG.INITIATE(82, Vector2.up * 48, COLOR_CONTROL.CG_STATE.STAGE1);
         CG.START_MOVEMENT(1, Vector3.zero, 2);
         yield return new WaitForSeconds(1);
@@ -598,7 +598,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(27, 0, "BEGONE!", "???", 5));
         Chatter.Add(UI.CreateSpeech(1, 6, "WAIT!*WHAT ARE YOU DOING TO ME!?", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TypingType.TYPING_OFF) { yield return null; }
+        while (UI.Typer != UI.TyperState.IDLE) { yield return null; }
         UI.ScreenTransition(true);
         yield return new WaitForSeconds(1);
 

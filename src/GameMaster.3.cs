@@ -31,7 +31,7 @@ public partial class GameMaster : MonoBehaviour
         BGM.PlayTune(31);
         Chatter.Add(CreateSpeech(1, 7, "GEEZE.*WHAT WAS THAT THING?*WHATEVER,*I NEED TO KEEP MOVING TO FIND*A WAY OUT.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         BGM.PlayTune(53);
         Chatter.Clear();
@@ -39,7 +39,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(1, 8, "WHAT'S HAPPENING?", "BELLE", 8));
         Chatter.Add(CreateSpeech(27, 0, "I'M DOING IT!", "???", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         CG.INITIATE(85, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
@@ -47,7 +47,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(27, 0, "BOTH OF YOU!*OUT!", "???", 5));
         Chatter.Add(CreateSpeech(1, 6, "WAIT HOLD ON I'M-", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         CG.INITIATE(87, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         // The last artwork holds for three seconds with no dialogue before the fade to black.
@@ -107,8 +107,8 @@ public partial class GameMaster : MonoBehaviour
         // speech.
         GM.PC.CAM_TAR.position = HOST.GetChild(0).position;
         GM.MainCamera.STATE = CameraControl.CAMERASTATE.OATHBIND;
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
-        // The achievement is granted only after every dialogue line has been typed out to HOLD.
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
+        // The achievement is granted only after every dialogue line has been typed out and the typer is IDLE.
         GM.GrantAchievement(SaveSystem.ACHIEVEMENT.OATHBIND);
         CUTSCENE(false);
     }
@@ -121,7 +121,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(1, 4, "THERE WE ARE.*COME ON.*LET'S GET YOU HOME.", "BELLE", 8));
         Chatter.Add(CreateSpeech(14, 0, "YEAH.", "CLYDE", 4));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
         // Finishing the rescue talk ends the level directly; this method sets no cutscene or lock
         // state of its own.
         LevelComplete(true);
@@ -157,7 +157,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(17, 0, "THANKS FOR ALL YOUR HELP*WITH THIS BELLE.*I COULDN'T HAVE MANAGED IT*WITHOUT YOU.", "BARAX", 1));
         Chatter.Add(CreateSpeech(1, 4, "ALWAYS HAPPY TO PITCH IN*BARAX.*NOW IF YOU DON'T MIND CHIME*AND I NEED TO TRY THIS*'PERFECT' BIRTHDAY CAKE.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         UI.ScreenTransition(true);
         yield return new WaitForSeconds(1f);
@@ -181,7 +181,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(CreateSpeech(16, 2, "BELLE!*NO, WAIT!", "JESS", 4));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         BGM.Pause();
         UI.ScreenTransition(true);
@@ -196,7 +196,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(0, 0, "IN AN INSTANT SHE WAS*GONE.*NOTHING WAS SEEN OR HEARD*FROM HER FOR HOURS,*THEN DAYS,*AND THEN WEEKS.", "", 5));
         Chatter.Add(CreateSpeech(16, 1, "COME ON BELLE.*I KNOW YOU ARE STILL OUT*THERE.*. . .*YOU HAVE TO BE.*IT'S BEEN WEEKS. . .*PLEASE.*I DON'T KNOW WHAT TO DO*ANYMORE. . .*THE KNIGHTS ARE COMING*TO DISMANTLE THE GATE.*YOU HAVE TO COME HOME NOW.", "JESS", 4));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         UI.ScreenTransition(true);
         yield return new WaitForSeconds(1f);
@@ -217,13 +217,13 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(16, 1, "IT'S BEEN OVER A WEEK.*I'M WORRIED SHE-", "JESS", 4));
         Chatter.Add(CreateSpeech(2, 1, "SHUT IT.*SHE'S FINE.*THE ONLY PERSON WHO'S ALLOWED*TO MESS WITH BELLE IS ME.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         CG.INITIATE(109, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
         Chatter.Add(CreateSpeech(2, 3, "I'LL BRING HER BACK AFTER I*SHRED EVERY IDIOT THAT MESSED*WITH HER ON THE OTHER SIDE.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         // After the last line, the image holds for four seconds before the fade.
         yield return new WaitForSeconds(4f);
@@ -299,7 +299,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(CreateSpeech(16, 2, "BELLE!*NO, WAIT!", "JESS", 4));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         Chatter.Clear();
         BGM.PlayTune(56);
@@ -314,7 +314,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(16, 1, "IT'S BEEN OVER A WEEK.*I'M WORRIED SHE-", "JESS", 4));
         Chatter.Add(CreateSpeech(2, 3, "SHUT IT.*SHE'S FINE.*THE ONLY PERSON WHO'S ALLOWED*TO MESS WITH BELLE IS ME.*I'LL BRING HER BACK AFTER I*SHRED EVERY IDIOT THAT MESSED*WITH HER ON THE OTHER SIDE.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         UI.ScreenTransition(true);
         yield return new WaitForSeconds(1f);
@@ -336,19 +336,19 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(CreateSpeech(2, 1, "ALRIGHT CREW.*SPREAD OUT AND FIND HER.*. . .*HEY WHAT'S WITH YOUR COLORS?", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         CG.INITIATE(105, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
         Chatter.Add(CreateSpeech(2, 0, "WATCH IT!*SOME DISSENTION IN THE RANKS*HUH?*PERFECT.*SOMETHINGS OFF ABOUT THIS PLACE.*MY CREW ISN'T LISTENING AND I*CAN'T THINK STRAIGHT.*EVEN MY SCYTHE ISN'T*RESPONDING. . .", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         CG.INITIATE(106, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
         Chatter.Add(CreateSpeech(2, 1, "WHATEVER.*SIT TIGHT BELLE.*I'M ON MY WAY.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         CUTSCENE(false);
         PC.CutsceneLock(false);
@@ -377,7 +377,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(2, 1, "MOVE IT FREAK.", "BONNIE", 6));
         Chatter.Add(CreateSpeech(67, 0, "NO.*WREN ASKED ME TO WATCH HER*WHILE SHE HUNTED DOWN THE*INTRUDER.*I CAN'T JUST LET HER DOWN.*I WILL DEFEND THIS CELL IF I*HAVE TO!*. . .*OR AT LEAST HOLD YOU OFF UNTIL*SHE RETURNS.", "LORD CRELON", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         Chatter.Clear();
         // The battle tune is switched on together with the final line, before the fade, so it
@@ -386,7 +386,7 @@ public partial class GameMaster : MonoBehaviour
         CG.INITIATE(8, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Add(CreateSpeech(2, 3, "YOUR FUNERAL.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         UI.ScreenTransition(true);
         yield return new WaitForSeconds(1f);
@@ -414,7 +414,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(CreateSpeech(1, 9, "BE CAREFUL BONNIE. . .*IT'S COLORGRAVE.", "BELLE", 6));
         Chatter.Add(CreateSpeech(2, 1, "I DON'T CARE IF IT'S ARMADEL.*I'LL BE RIGHT BEHIND YOU WITH*CHIME.", "BONNIE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != DoTween.DOTYPESTATUS.HOLD) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
     }
     #endregion
 }

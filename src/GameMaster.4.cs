@@ -24,7 +24,7 @@ public partial class GameMaster : MonoBehaviour {
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         // Each chat block is followed by this wait until the typer is off, so the next CG image is
         // only swapped in after the player has read the previous lines.
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(97, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -34,7 +34,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(1, 9, "WAIT,*WHERE'S YOUR SCYTHE?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(2, 0, "TOOK A SWING AT THE BIG LADY*AND HAD TO BAIL.*THAT WASN'T WINNABLE.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(98, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -42,7 +42,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(1, 9, "WELL. . .*THINGS AREN'T MUCH BETTER*HERE. . .", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(62, 0, "WELCOME BACK,*BONNIE PHEL,*WE'VE BEEN WAITING FOR YOU.*YOU'LL BE COMING WITH US TO*HYRAIN.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(99, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -50,7 +50,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(2, 0, "OH YEAH,*SCARFACE?*I CAN TAKE ALL YOU TIN CANS*ON.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(62, 0, "YOU COULD MANAGE TO ESCAPE,*BUT WHAT ABOUT YOUR FRIENDS?*I'M NOT RETURNING TO HYRAIN*EMPTY HANDED.*PERHAPS I WILL HAVE TO*INVESTIGATE THEM PROPERLY.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(107, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -58,21 +58,21 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(2, 1, "YOU'LL LET BELLE AND THE*REST OF THEM GO?", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(62, 0, "YOU HAVE MY WORD.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(100, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(1, 9, "WAIT,*STOP!*I WON'T LET YOU TAKE HER.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(101, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(62, 0, "DON'T MAKE THE SAME MISTAKE*AS YOUR MOTHER,*BELLE.", "SIR TOAN", 2));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.INITIATE(102, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
@@ -247,7 +247,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(49, 1, "BELLE!", "MAGGIE", 5));
         Chatter.Add(UI.CreateSpeech(49, 1, "ARE YOU STILL ASLEEP!?*CLYDE IS WAITING FOR YOU!*GET DOWNSTAIRS AND GET OUT*HERE!", "MAGGIE", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         GM.PC.SPECIALSTATE = PlayerCharacter.SPECIAL.NULL;
         PC.CUTSCENE_JUMP();
@@ -258,7 +258,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(1, 3, "OH NO. . .*WE'RE GOING TO BE LATE FOR*OUR DATE.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(1, 0, "WE BETTER GET MOVING!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         UI.ChatOver();
         UI.ScreenTransition(true);
@@ -338,7 +338,7 @@ public partial class GameMaster : MonoBehaviour {
         }
         // Panning and typing run independently, so both waits are needed before fading out.
         // Otherwise the text could be cut off or the pan could be interrupted.
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -356,7 +356,7 @@ public partial class GameMaster : MonoBehaviour {
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
 
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -378,7 +378,7 @@ public partial class GameMaster : MonoBehaviour {
         while (CG.MOVING_STATUS != COLOR_CONTROL.CHANGING.OFF) {
             yield return null;
         }
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
 
@@ -401,7 +401,7 @@ public partial class GameMaster : MonoBehaviour {
         while (CG.MOVING_STATUS != COLOR_CONTROL.CHANGING.OFF) {
             yield return null;
         }
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
 
@@ -420,7 +420,7 @@ public partial class GameMaster : MonoBehaviour {
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
 
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -438,7 +438,7 @@ public partial class GameMaster : MonoBehaviour {
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
 
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -460,7 +460,7 @@ public partial class GameMaster : MonoBehaviour {
         while (CG.MOVING_STATUS != COLOR_CONTROL.CHANGING.OFF) {
             yield return null;
         }
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -479,7 +479,7 @@ public partial class GameMaster : MonoBehaviour {
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
 
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -497,7 +497,7 @@ public partial class GameMaster : MonoBehaviour {
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         CG.TRANSITION_COLOR(true);
 
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
         CG.TRANSITION_COLOR(false);
@@ -519,7 +519,7 @@ public partial class GameMaster : MonoBehaviour {
         while (CG.MOVING_STATUS != COLOR_CONTROL.CHANGING.OFF) {
             yield return null;
         }
-        while (UI.Typer != UI.TYPESTATE.OFF) {
+        while (UI.Typer != UI.TyperState.IDLE) {
             yield return null;
         }
 
@@ -563,7 +563,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(49, 1, "BELLE!", "MAGGIE", 5));
         Chatter.Add(UI.CreateSpeech(49, 1, "ARE YOU STILL ASLEEP!?*CLYDE IS WAITING FOR YOU!*GET DOWNSTAIRS AND GET OUT*HERE!", "MAGGIE", 5));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         GM.PC.SPECIALSTATE = PlayerCharacter.SPECIAL.NULL;
         PC.CUTSCENE_JUMP();
@@ -574,7 +574,7 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(1, 3, "OH NO. . .*WE'RE GOING TO BE LATE FOR*OUR DATE.", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(1, 0, "WE BETTER GET MOVING!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPESTATE.OFF) yield return null;
+        while (UI.Typer != UI.TyperState.IDLE) yield return null;
 
         UI.ChatOver();
         UI.ScreenTransition(true);

@@ -10,7 +10,7 @@ public partial class GameMaster : MonoBehaviour
 {
     //Steam, Switch, PC, PS4, XBOX, PS5, DEMO
     public enum PLATFORM {STEAM, SWITCH, PC, PS4, XBOX, PS5, DEMO}
-    public enum GAME_MODE {ADVENTURE, ADVENTURE_MALICE, ADVENTURE_NIGHTMARE, ARCADE, ARCADE_MALICE, ARCADE_NIGHTMARE}
+    public enum GAME_MODE {ADVENTURE, ADVENTURE_MALICE, ADVENTURE_NIGHTMARE, ARCADE, ARCADE_MALICE, ARCADE_NIGHTMARE, NULL}
 
     /// <summary>
     /// Only the three adventure modes return false. Every other value counts as arcade, including
@@ -46,6 +46,7 @@ public partial class GameMaster : MonoBehaviour
         RANKED, OPENER_CUTSCENE, OPENER_UI
     }
     public enum SystemConfirmation {NULL, Save, Delete, NameConfirm, Int, EXIT_ARCADE, EXIT_ADVENTURE, EXIT_MAP}
+    public enum TALKER { Masc = 2, Femme = 8 } // voice numbers: LYLE's 2 and BELLE's 8 as the other callers pass them
 
     public AudioClip PullSFX(int ID)
     {
@@ -88,7 +89,7 @@ public partial class GameMaster : MonoBehaviour
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
         // Waits one frame at a time until the typer goes idle. Without this loop the next picture
         // or batch of lines would replace the dialogue while it is still being typed.
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -99,7 +100,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(66, 1, "THIS METEOR IS GOING TO HIT*THAT STUPID MOON AND SEND*ITS FRAGMENTS CRASHING DOWN*ON THE WORLD BELOW!*IT'LL BE A CATACLYSM!", "LEADRA", 9));
         Chatter.Add(UI.CreateSpeech(66, 1, "STRIKE ME AGAIN IF YOU WANT.*BUT YOU CAN'T STOP THIS.*LIKE I SAID.*YOU LOSE CLOWN.", "LEADRA", 9));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -109,7 +110,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 1, "HEY BELLE DO YOU SEE THAT?", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(1, 6, "CHIME?", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -118,7 +119,7 @@ public partial class GameMaster : MonoBehaviour
         CG.INITIATE(33, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Add(UI.CreateSpeech(1, 4, "CHIME!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -127,7 +128,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(1, 0, "HOLD ON!*I'VE GOT YOU BONNIE.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -144,7 +145,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 0, "BONNIE YOU OK?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(2, 0, "ASK ME WHEN WE'VE LANDED!", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -158,7 +159,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 0, "GUESS WHO LOOKS LIKE A*CLOWN NOW?", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(4, 1, "THIS ISN'T OVER!*WE'LL BE BACK.", "LEER", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -170,7 +171,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(4, 1, "WREN!*PERFECT!*QUICKLY TOGETHER WE CAN*FINISH THEM OFF!", "LEER", 6));
         Chatter.Add(UI.CreateSpeech(65, 0, "THE ONLY THING I'M HERE TO*FINISH IS YOUR TWO'S LITTLE*EXCURSION.*MOTHER HAS QUITE THE PUNISHMENT*WAITING FOR YOU.*UP WE GO!", "WREN", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -180,7 +181,7 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(1.0f);
         Chatter.Add(UI.CreateSpeech(4, 0, "WREN WAIT!*CLOWN!!!", "LEER", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -193,7 +194,7 @@ public partial class GameMaster : MonoBehaviour
         yield return new WaitForSeconds(1.0f);
         Chatter.Add(UI.CreateSpeech(1, 5, ". . .", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -204,7 +205,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(2, 1, "I'M NEVER KIDNAPPING ANYONE*FOR YOU EVER AGAIN.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(1, 4, "LETS GO HOME.*I COULD GO FOR SOME DINNER.", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -213,7 +214,7 @@ public partial class GameMaster : MonoBehaviour
         CG.INITIATE(62, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Add(UI.CreateSpeech(2, 0, ". . .*YEAH.*DINNER SOUNDS NICE.", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -263,7 +264,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 5, "WAIT,*KIDNAPPING?!", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(2, 4, "YEAH CL-*WE FORGOT ABOUT CLYDE!", "BONNIE", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -276,7 +277,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(14, 0, "HELLO?*. . .*ANYONE?*BONNIE?*BELLE?*SOMEONE SAVE ME PLEASE. . .", "CLYDE", 4));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -340,7 +341,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(24, 0, "THE MAGE?", "TEDRA", 7));
         Chatter.Add(UI.CreateSpeech(1, 2, "QUIT PLAYING GAMES.*WHERE IS SHE?!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -354,7 +355,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 2, "THIS ISN'T A GAME!", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(24, 1, "MAYBE NOT BUT YOU'RE ABOUT*TO LOSE REGARDLESS.", "TEDRA", 7));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -395,7 +396,7 @@ public partial class GameMaster : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(24, 3, "IF YOU WANT HER BACK SO BAD*YOU'LL HAVE TO FIND LEER.", "TEDRA", 7));
             Chatter.Add(UI.CreateSpeech(24, 1, "BUT THIS ISN'T OVER HUMAN!*NEXT TIME I'LL WEAR A HELMET!", "TEDRA", 7));
             GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-            while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+            while (UI.Typer != UI.TyperState.IDLE)
             {
                 yield return null;
             }
@@ -405,7 +406,7 @@ public partial class GameMaster : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(1, 5, "SO THIS IS WHAT THEY ARE*AFTER HUH?", "BELLE", 8));
             Chatter.Add(UI.CreateSpeech(1, 0, "I GUESS I SHOULD TAKE IT*JUST IN CASE.", "BELLE", 8));
             GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-            while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+            while (UI.Typer != UI.TyperState.IDLE)
             {
                 yield return null;
             }
@@ -445,7 +446,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(4, 0, "HOW DARE YOU STAND SO TALL*AFTER HURTING TEDRA LIKE*THAT.*YOU PEOPLE DISGUST ME.", "LEER", 6));
         Chatter.Add(UI.CreateSpeech(1, 2, "YOU TWO STARTED THIS!*GIVE BACK BONNIE!", "BELLE", 8));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -456,7 +457,7 @@ public partial class GameMaster : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(4, 0, "YOU'RE GONNA DIE CLOWN.", "LEER", 6));
         GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+        while (UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -500,7 +501,7 @@ public partial class GameMaster : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(4, 1, "NONE OF YOU ARE INNOCENT!*YOU MAGES.*YOUR SCALES.", "LEER", 6));
             Chatter.Add(UI.CreateSpeech(4, 1, "I WON'T STOP.*NO MATTER WHAT.*AND I'M JUST GETTING STARTED.*TAKE THE STUPID EYE.*EVEN SHE WON'T BE ABLE TO STOP*IT.", "LEER", 6));
             GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-            while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+            while (UI.Typer != UI.TyperState.IDLE)
             {
                 yield return null;
             }
@@ -510,7 +511,7 @@ public partial class GameMaster : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(1, 5, "THE OTHER EYE. . .", "BELLE", 8));
             Chatter.Add(UI.CreateSpeech(1, 0, "I SHOULD RETURN THEM TO THE*TEMPLE.", "BELLE", 8));
             GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-            while (UI.Typer != UI.TYPERSTATE.INACTIVE)
+            while (UI.Typer != UI.TyperState.IDLE)
             {
                 yield return null;
             }

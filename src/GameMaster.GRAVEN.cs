@@ -312,7 +312,7 @@ public partial class GameMaster : MonoBehaviour
     CG.START_MOVEMENT(1, Vector3.zero, 1);
     // Waits until the camera pan has finished before Belle speaks, so the line does not appear
     // over a still that is still moving.
-    while (CG.MOVING_STATUS != CG_CONTROLLER.CAM_EVENT_STATE.IDLE) { yield return null; }
+    while (CG.MOVING_STATUS != COLOR_CONTROL.CHANGING.OFF) { yield return null; }
     Chatter.Clear();
     Chatter.Add(UI.CreateSpeech(1, 10, "YOU FIRST.", "BELLE", 8));
     GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);

@@ -7,8 +7,7 @@ using UnityEngine.Audio;
 
 public partial class GameMaster : MonoBehaviour
 {
-    public enum PLATFORM { FULL, DEMO };
-    public PLATFORM DEPLOY_PLATFORM = PLATFORM.FULL;
+    public PLATFORM DEPLOY_PLATFORM = PLATFORM.STEAM;
 
     public static GameMaster GM;
     public STATE GAMESTATE;
@@ -275,9 +274,9 @@ public partial class GameMaster : MonoBehaviour
             Chatter.Add(global::UI.CreateSpeech(46, 0, "UGH QUIT BEING LAME RUBY LET'S*GO.", "YSMERELDA", 7));
             GM.UI.InitiateChat(Chatter, global::UI.QuestionType.NULL);
 
-            // Each block of dialogue holds the sequence until the typer reports OFF, meaning the
+            // Each block of dialogue holds the sequence until the typer reports IDLE, meaning the
             // chat has been dismissed.
-            while (UI.Typer != UI.PROCESS_TYPE.OFF)
+            while (UI.Typer != UI.TyperState.IDLE)
             {
                 yield return null;
             }
@@ -291,7 +290,7 @@ public partial class GameMaster : MonoBehaviour
             Chatter.Add(global::UI.CreateSpeech(25, 1, "I HOPE I DON'T HAVE TO ARREST*YOU ONE DAY WHEN I BECOME A*KNIGHT.", "YANA", 7));
             Chatter.Add(global::UI.CreateSpeech(10, 2, "YOU'LL HAVE TO CATCH ME*FIRST.", "EMA", 7));
             GM.UI.InitiateChat(Chatter, global::UI.QuestionType.NULL);
-            while (UI.Typer != UI.PROCESS_TYPE.OFF)
+            while (UI.Typer != UI.TyperState.IDLE)
             {
                 yield return null;
             }
@@ -683,10 +682,10 @@ public partial class GameMaster : MonoBehaviour
         PLATFORM CD = DEPLOY_PLATFORM;
         switch (CD)
         {
-            case PLATFORM.FULL:
+            case PLATFORM.STEAM:
                         
                 // Achievement 0 is posted to Steam under the name "40", and any other ID under its
-                // own number. This only happens in the FULL build and only when Steam initialized.
+                // own number. This only happens in the STEAM build and only when Steam initialized.
                 // The local save is updated in every build.
                 if(SteamManager.Initialized)
                 {

@@ -61,7 +61,7 @@ public class JesterBall : MonoBehaviour
 
         // In story mode the ball starts dead while save level 22 is complete and level 24 is not.
         // Ball_Revive uses the same pair of checks, so the two must change together.
-        if (GameMaster.GM.GMODE == GameMaster.GAME_MODE.STORY && GameMaster.GM.Save.Data.LEVELS[22].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE
+        if (GameMaster.GM.GMODE == GameMaster.GAME_MODE.ADVENTURE && GameMaster.GM.Save.Data.LEVELS[22].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE
             && GameMaster.GM.Save.Data.LEVELS[24].COMPLETIONSTATE != SaveSystem.LEVEL.STATE.COMPLETE)
         {
             DIE();

@@ -312,9 +312,9 @@ public class MAGGIE : MonoBehaviour
 
 	private IEnumerator TUTORIAL_START()
 	{
-		// Waits until the typer reports READY so the confirmation line finishes before the screen
+		// Waits until the typer reports IDLE so the confirmation line finishes before the screen
 		// fades; without it the transition would cut the reply off mid-text.
-		while (GameMaster.GM.UI.Typer != UI.TyperState.READY) { yield return null; }
+		while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }
 
 		GameMaster.GM.CUTSCENE(false);
 		// Locks input before the fade so the player cannot move while being teleported; INGAME is
@@ -351,7 +351,7 @@ public class MAGGIE : MonoBehaviour
 	private IEnumerator ADVANCED_START()
 	{
 		// Same sequence as the basic tutorial; only the destination differs.
-		while (GameMaster.GM.UI.Typer != UI.TyperState.READY) { yield return null; }
+		while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }
 
 		GameMaster.GM.CUTSCENE(false);
 		GameMaster.GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED);

@@ -79,7 +79,7 @@ public class NPC : MonoBehaviour
         LEVEL,
         MINIGAME,
         DODGEBALL,
-        NORMAL
+        NORMAL, Marriage, Special
     }
     
     public NPCName Name;

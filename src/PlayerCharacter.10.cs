@@ -1,6 +1,5 @@
-using Assets.Scripts;
 using UnityEngine;
-using static Assets.Scripts.MotherBrain;
+using static MotherBrain;
 
 public partial class PlayerCharacter : MonoBehaviour
 {

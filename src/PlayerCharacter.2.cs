@@ -160,7 +160,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                     break;
                                 // While the running state is held but the player is not moving,
                                 // the same look-up rules as walking apply.
-                                case MOVING_CHECK.STATIONARY:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + Vector3.up * 48.0f,
@@ -212,7 +212,7 @@ public partial class PlayerCharacter : MonoBehaviour
                             // recentres on the player.
                             switch (MOVEMENT) //Return to normal view
                             {
-                                case MOVING_CHECK.STATIONARY:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + Vector3.up * 48.0f,
@@ -258,7 +258,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT) //Return to center
                             {
-                                case MOVING_CHECK.STATIONARY: //Hold center position during idle while running
+                                case MOVING_CHECK.STATIC: //Hold center position during idle while running
                                     CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position,
                                         GameMaster.GM.TimeMulti * 1.0f);
                                     break;
@@ -331,7 +331,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT) //Return to center
                             {
-                                case MOVING_CHECK.STATIONARY:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + Vector3.up * 48.0f,
@@ -446,7 +446,7 @@ public partial class PlayerCharacter : MonoBehaviour
                                 // This branch sets LOOK_DIR to UP after the 60-count, but it
                                 // always aims at the player and never reads LOOK_DIR. The camera
                                 // stays centred here even after LOOK_DIR becomes UP.
-                                case MOVING_CHECK.STATIONARY:
+                                case MOVING_CHECK.STATIC:
                                     CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position,
                                             GameMaster.GM.TimeMulti * 1.0f);
                                     if (InputManager.IM.Y > 0.0f && Grounded) //Looking up and on ground
@@ -469,7 +469,7 @@ public partial class PlayerCharacter : MonoBehaviour
                         {
                             switch (MOVEMENT) //Return to normal view
                             {
-                                case MOVING_CHECK.STATIONARY:
+                                case MOVING_CHECK.STATIC:
                                     if (LOOK_DIR == MotherBrain.DIRECTION.UP)
                                     {
                                         CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + Vector3.up * 48.0f,
@@ -521,7 +521,7 @@ public partial class PlayerCharacter : MonoBehaviour
                     case STATUS.CROUCH:
                         switch (MOVEMENT)
                         {
-                            case MOVING_CHECK.STATIONARY:
+                            case MOVING_CHECK.STATIC:
                                 // Once LOOK_DIR is DOWN, nothing in this case clears it. It
                                 // persists until movement triggers the reset at the top of INGAME.
                                 if (LOOK_DIR == MotherBrain.DIRECTION.DOWN)
@@ -558,7 +558,7 @@ public partial class PlayerCharacter : MonoBehaviour
                     case STATUS.CROUCH_WATER:
                         switch (MOVEMENT)
                         {
-                            case MOVING_CHECK.STATIONARY:
+                            case MOVING_CHECK.STATIC:
                                 // Until LOOK_DIR becomes DOWN, this stationary case never moves
                                 // CAM_TAR. The aim point stays wherever the previous status left
                                 // it, and only moving recentres it.

@@ -59,7 +59,7 @@ public partial class PlayerCharacter : MonoBehaviour
 				{
 					break;
 				}
-				Hide(onoff: false);
+				Hide(false);
 				CHANGE_PSTATE(STATUS.NORMAL);
 				PlaySFX(UnityEngine.Random.Range(3, 5));
 				base.transform.parent = null;
@@ -77,14 +77,14 @@ public partial class PlayerCharacter : MonoBehaviour
 				}
 				// The ball leaves the bath along with the player, and the splash is spawned 10
 				// units below the player's position.
-				GameMaster.GM.PC.Ball.BATH(onoff: false);
+				GameMaster.GM.PC.Ball.BATH(false);
 				PlaySFX(6);
 				OBJ_SPAWNER.MainSpawner.SpawnFromPool("BIG_SPLASH", new Vector3(base.transform.position.x, base.transform.position.y - 10f, 0f));
 				ANIM.SetBool("GROUNDED", value: false);
 				Grounded = false;
 				break;
 			case STATUS.SLEEPING:
-				Hide(onoff: false);
+				Hide(false);
 				CHANGE_PSTATE(STATUS.NORMAL);
 				PlaySFX(UnityEngine.Random.Range(3, 5));
 				base.transform.parent = null;
@@ -658,22 +658,22 @@ public partial class PlayerCharacter : MonoBehaviour
 				break;
 			case Pickup.PType.COOKIE:
 				ANIM.SetTrigger("COOKIE");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.COOKIE));
 				break;
 			case Pickup.PType.CUPCAKE:
 				ANIM.SetTrigger("CUPCAKE");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.CUPCAKE));
 				break;
 			case Pickup.PType.PANCAKE:
 				ANIM.SetTrigger("PANCAKE");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.PANCAKE));
 				break;
 			case Pickup.PType.PHANTOM_FLAN:
 				ANIM.SetTrigger("FLAN");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.PHANTOM_FLAN));
 				break;
 			}
@@ -683,22 +683,22 @@ public partial class PlayerCharacter : MonoBehaviour
 			{
 			case Pickup.PType.COOKIE:
 				ANIM.SetTrigger("COOKIE");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.COOKIE));
 				break;
 			case Pickup.PType.CUPCAKE:
 				ANIM.SetTrigger("CUPCAKE");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.CUPCAKE));
 				break;
 			case Pickup.PType.PANCAKE:
 				ANIM.SetTrigger("PANCAKE");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.PANCAKE));
 				break;
 			case Pickup.PType.PHANTOM_FLAN:
 				ANIM.SetTrigger("FLAN");
-				Ball.Hide(onoff: true);
+				Ball.Hide(true);
 				StartCoroutine(EatTime(Pickup.PType.PHANTOM_FLAN));
 				break;
 			case Pickup.PType.BOOK:
@@ -757,7 +757,7 @@ public partial class PlayerCharacter : MonoBehaviour
 			// This state also stops Vault from shortening the immunity.
 			I_FRAMES = 1200;
 			GameMaster.GM.C_CNTRL.SET_PLAYER(SaveSystem.COLOR_PREF.GHOST);
-			Ball.Hide(onoff: false);
+			Ball.Hide(false);
 			Ball.ANIM_TRIGGER("CHOMP");
 			SPECIALSTATE = SPECIAL.GHOSTING;
 			CHANGE_PSTATE(STATUS.NORMAL);

@@ -634,7 +634,7 @@ public partial class PlayerCharacter : MonoBehaviour
         {
             switch (ACTIVE_CHARACTER)
             {
-                case CHARACTER.JESTER:
+                case CHARACTER.BELLE:
                     switch (PSTATUS)
                     {
                         case STATUS.DEAD:

@@ -10,10 +10,10 @@ public partial class PlayerCharacter : MonoBehaviour
     private int I_FRAMES;
 
     // VARIABLE DECLARATIONS
-    private REVEALER REVEAL_STATE = REVEALER.BROKEN;
-    private ANIMATION_MODS ANIM_MODS = ANIMATION_MODS.REVEALED;
-    public POCKET_ITEM POCKET = POCKET_ITEM.EMPTY;
-    public SPECIAL SPECIALSTATE = SPECIAL.COUNT_UP;
+    private REVEALER REVEAL_STATE = REVEALER.INACTIVE;
+    private ANIMATION_MODS ANIM_MODS = ANIMATION_MODS.NORMAL;
+    public POCKET_ITEM POCKET = POCKET_ITEM.NULL;
+    public SPECIAL SPECIALSTATE = SPECIAL.NULL;
     public MotherBrain.DIRECTION FACING = MotherBrain.DIRECTION.RIGHT;
     private MotherBrain.DIRECTION FORCEDDIR;
     public MovementState MSTATUS = MovementState.NORMAL;
@@ -67,7 +67,7 @@ public partial class PlayerCharacter : MonoBehaviour
     private MotherBrain.DIRECTION LOOK_DIR = MotherBrain.DIRECTION.RIGHT;
 
     // use with character overworld movement
-    private MOVING_CHECK MOVEMENT = MOVING_CHECK.NULL;
+    private MOVING_CHECK MOVEMENT = MOVING_CHECK.STATIC;
     private MotherBrain.DIRECTION MOVEMENT_DIR = MotherBrain.DIRECTION.RIGHT;
     private Vector3 MOVE_CONTROL;
 

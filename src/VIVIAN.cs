@@ -908,9 +908,9 @@ public class VIVIAN : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(ID, 1,"GO AWAY.*LET ME SULK IN PEACE.", NameString,7));
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        // Typer returns to NULL when the chat UI is done. Waiting on it keeps the achievements and
+        // Typer returns to IDLE when the chat UI is done. Waiting on it keeps the achievements and
         // the unlock until after the last line.
-        while(GameMaster.GM.UI.Typer!=UI.CharType.NULL)
+        while(GameMaster.GM.UI.Typer!=UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -1009,7 +1009,7 @@ public class VIVIAN : MonoBehaviour
             Chatter.Add(UI.CreateSpeech(ID, 0, "IS THAT ALL THE ROSES?*NICE WORK.*CHECK THIS OUT.", NameString,7));
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.CharType.NULL)
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }
@@ -1023,7 +1023,7 @@ public class VIVIAN : MonoBehaviour
         Chatter.Clear();
         Chatter.Add(UI.CreateSpeech(ID, 4, "PRETTY AWESOME HUH?*IMAGINE WHAT I CAN DO WHEN*I CAN CAST MAGIC AGAIN.*GOOD LUCK THOUGH,*NO WAY OF KNOWING WHAT*WAITS ON THE OTHER SIDE.", NameString,7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        while (GameMaster.GM.UI.Typer != UI.CharType.NULL)
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }

@@ -32,7 +32,7 @@ public class WARP_ZONE : MonoBehaviour
                 break;
         }
         // A ball held by the player moves with them even if no warp happened.
-        if(GameMaster.GM.PC.Ball.STATUS == JesterBall.STATE.WITHPLAYER)
+        if(GameMaster.GM.PC.Ball.STATUS == JesterBall.STATE.IDLE)
         {
             GameMaster.GM.PC.Ball.transform.position = GameMaster.GM.PC.transform.position;
         }

@@ -356,9 +356,9 @@ public class WATER : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(ID, 0, "YEAH FOR SURE.*JUST NEED A MINUTE TO*LOOSEN UP.", NameString, 6));
 
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        // Polls each frame until the typer is NONE, so the achievements and the unlock come only
+        // Polls each frame until the typer is IDLE, so the achievements and the unlock come only
         // after the dialogue has finished.
-        while (GameMaster.GM.UI.Typer != UI.Print.NONE)
+        while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE)
         {
             yield return null;
         }

@@ -18,6 +18,7 @@ namespace UnityEngine
         static readonly HashSet<Object> destroyQueue = new HashSet<Object>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         public const float FrameTime = 1f / 60f;
+        static float fixedTime;
 
         /// <summary>Clears every object, routine and timer, and resets time: a fresh engine.</summary>
         public static void Reset()
@@ -25,6 +26,7 @@ namespace UnityEngine
             foreach (var g in Objects.ToArray()) g.destroyed = true;
             Objects.Clear(); routines.Clear(); delays.Clear(); destroyQueue.Clear();
             Time.Reset();
+            fixedTime = 0;
             SceneManager.Reset();
         }
 
@@ -39,7 +41,9 @@ namespace UnityEngine
             Time.Advance();
             InputSystem.InputState.BeginFrame();
             foreach (var b in Live()) if (!b.started) { b.started = true; Call(b, "Start"); }
-            foreach (var b in Live()) Call(b, "FixedUpdate");
+            // Fixed steps run on scaled time, as many as fit: none while timeScale is 0.
+            for (fixedTime += Time.deltaTime; fixedTime >= Time.fixedDeltaTime; fixedTime -= Time.fixedDeltaTime)
+                foreach (var b in Live()) Call(b, "FixedUpdate");
             foreach (var b in Live()) Call(b, "Update");
             foreach (var d in delays.Where(d => (d.realtime ? Time.realtimeSinceStartup : Time.time) >= d.at).ToList())
             {
@@ -61,6 +65,12 @@ namespace UnityEngine
         {
             Objects.Add(go);
             foreach (var c in go.transform.children) Register(c.gameObject);
+        }
+
+        internal static void Unregister(GameObject go)
+        {
+            Objects.Remove(go);
+            foreach (var c in go.transform.children) Unregister(c.gameObject);
         }
 
         internal static void QueueDestroy(Object o) => destroyQueue.Add(o);
@@ -219,7 +229,7 @@ namespace UnityEngine
     public static partial class Time
     {
         public static float timeScale = 1f;
-        public static float fixedDeltaTime = Engine.FrameTime;
+        public static float fixedDeltaTime = 0.02f;
         public static float time { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float realtimeSinceStartup => unscaledTime;
@@ -227,7 +237,7 @@ namespace UnityEngine
         public static float unscaledDeltaTime => Engine.FrameTime;
         public static int frameCount { get; private set; }
         internal static void Advance() { frameCount++; time += deltaTime; unscaledTime += Engine.FrameTime; }
-        internal static void Reset() { timeScale = 1f; time = unscaledTime = 0f; frameCount = 0; }
+        internal static void Reset() { timeScale = 1f; fixedDeltaTime = 0.02f; time = unscaledTime = 0f; frameCount = 0; }
     }
 
     public static partial class Application

@@ -165,8 +165,10 @@ namespace UnityEngine
         internal void Activate()
         {
             if (!activeInHierarchy) return;
+            // The children as they stood before any Awake: one that an Awake detaches still wakes.
+            var kids = transform.children.ToArray();
             foreach (var c in components.ToArray()) c.OnActivated();
-            foreach (var child in transform.children.ToArray()) child.gameObject.Activate();
+            foreach (var child in kids) child.gameObject.Activate();
         }
         internal void Deactivate()
         {
@@ -338,7 +340,11 @@ namespace UnityEngine
         }
         public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
         public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
-        public Vector3 right => rotation * Vector3.right;
+        public Vector3 right
+        {
+            get => rotation * Vector3.right;
+            set => rotation = Quaternion.Euler(0, 0, Mathf.Atan2(value.y, value.x) * Mathf.Rad2Deg);
+        }
         public Vector3 up => rotation * Vector3.up;
         public Vector3 forward => rotation * Vector3.forward;
 

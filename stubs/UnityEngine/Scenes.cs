@@ -20,7 +20,17 @@ namespace UnityEngine
         static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
         static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object>();
         /// <summary>Registers what Load returns for a path, as a file under Resources/ would.</summary>
-        public static void Register(string path, Object asset) => registered[path] = asset;
+        /// A GameObject registered here becomes an asset: out of the scene, active, and woken only in its copies.
+        public static void Register(string path, Object asset)
+        {
+            registered[path] = asset;
+            if (asset is GameObject go)
+            {
+                Engine.Unregister(go);
+                go.transform.parent = null;
+                go.activeSelf = true;
+            }
+        }
         public static T Load<T>(string path) where T : Object
         {
             if (registered.TryGetValue(path, out var o)) return o as T;

@@ -1,0 +1,58 @@
+// The start: boots the game as its first scene would and plays it from commands typed on standard input,
+// one a line. It prints what the game logs and shows, and each change of GameMaster's state.
+using System;
+using UnityEngine;
+using UnityEngine.InputSystem;
+
+public static class Program
+{
+    static readonly (string name, Key key)[] Buttons =
+    {
+        ("A", Key.Z), ("B", Key.X), ("X", Key.C), ("Y", Key.V), ("START", Key.Enter), ("LT", Key.Q), ("RT", Key.E),
+        ("LEFT", Key.LeftArrow), ("RIGHT", Key.RightArrow), ("UP", Key.UpArrow), ("DOWN", Key.DownArrow), ("SPRINT", Key.LeftShift),
+    };
+
+    public static int Main()
+    {
+        Console.WriteLine("Commands: tap BUTTON | hold BUTTON FRAMES | press BUTTON | release BUTTON | wait FRAMES | quit");
+        Console.WriteLine("Buttons: A B X Y START LT RT LEFT RIGHT UP DOWN SPRINT (60 frames = 1 s)");
+        Boot.Start();
+        string line;
+        while (!Application.isQuitting && (line = Console.ReadLine()) != null)
+        {
+            var word = line.Trim().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (word.Length == 0 || word[0].StartsWith("#")) continue;
+            Console.WriteLine("> " + line.Trim());
+            int n = word.Length > 2 && int.TryParse(word[2], out var m) ? m : 1;
+            switch (word[0])
+            {
+                case "QUIT": return 0;
+                case "WAIT": Frames(word.Length > 1 && int.TryParse(word[1], out var w) ? w : 1); break;
+                case "PRESS": Key(word, k => k.Press()); Frames(1); break;
+                case "RELEASE": Key(word, k => k.Release()); Frames(1); break;
+                case "TAP": Key(word, k => k.Press()); Frames(1); Key(word, k => k.Release()); Frames(1); break;
+                case "HOLD": Key(word, k => k.Press()); Frames(n); Key(word, k => k.Release()); Frames(1); break;
+                default: Console.WriteLine("unknown command: " + line.Trim()); break;
+            }
+        }
+        return 0;
+    }
+
+    static void Key(string[] word, Action<UnityEngine.InputSystem.Controls.KeyControl> act)
+    {
+        foreach (var b in Buttons)
+            if (word.Length > 1 && b.name == word[1]) { act(Keyboard.current[b.key]); return; }
+        Console.WriteLine("unknown button: " + (word.Length > 1 ? word[1] : ""));
+    }
+
+    // Steps the frame loop and reports GameMaster's state as it changes.
+    static void Frames(int n)
+    {
+        for (int i = 0; i < n && !Application.isQuitting; i++)
+        {
+            var before = GameMaster.GM ? GameMaster.GM.GAMESTATE : default;
+            Engine.Step();
+            if (GameMaster.GM && GameMaster.GM.GAMESTATE != before) Console.WriteLine("[STATE] " + GameMaster.GM.GAMESTATE);
+        }
+    }
+}

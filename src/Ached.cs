@@ -1,0 +1,6 @@
+// Achievement IDs by name, for GameMaster.GrantAchievement(int).
+public static class Ached
+{
+    // the one free ID among the villager-quest feats 19 to 36
+    public const int GOT_DUMPED = 22;
+}
