@@ -53,6 +53,15 @@ public static partial class Boot
         Add<AudioSource>(systems);
         Add<MotherBrain>(systems);
         Add<InputManager>(systems);
+        Add<OBJ_SPAWNER>(Make("SPAWNER", systems.transform), o =>
+        {
+            foreach (var tag in new[] { "DUST", "AIR", "HEAL", "BIG_SPLASH", "LAND_PUFF", "STAR1", "STAR2", "STAR3", "FLARE_TRAIL" })
+            {
+                var fx = Prefab(tag, typeof(SpriteRenderer), typeof(Animator), typeof(PLAYER_FX));
+                Make("SPRITE", fx.transform, typeof(SpriteRenderer));
+                o.POOLS.Add(new OBJ_SPAWNER.Pool { TAG = tag, PREFAB = fx, SIZE = 4 });
+            }
+        });
         var music = Make("BGM", systems.transform);
         for (int i = 0; i < 3; i++) Add<AudioSource>(music);
         var bgm = Add<BGMControl>(music);
@@ -81,6 +90,7 @@ public static partial class Boot
         var main = Screen(menus, "MAIN", (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.ARCADE, 0), (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.EXIT, 0));
         main.GetChild(0).gameObject.AddComponent<MENU_NAV>().DESTINATION = MENU_NAV.MENU.SAVES;
         main.GetChild(2).gameObject.AddComponent<MENU_NAV>().DESTINATION = MENU_NAV.MENU.OPTIONS;
+        Add<SpriteRenderer>(Make("LOCK", main.GetChild(1)));
         var saves = Screen(menus, "SAVES");
         for (int slot = 1; slot <= 3; slot++) SaveSlot(saves, slot);
         Screen(menus, "MODE", (UIButton.ButtonType.MODE_SELECT, 0), (UIButton.ButtonType.MODE_SELECT, 1), (UIButton.ButtonType.MODE_SELECT, 2));

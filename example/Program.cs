@@ -28,21 +28,26 @@ public static class Program
             {
                 case "QUIT": return 0;
                 case "WAIT": Frames(word.Length > 1 && int.TryParse(word[1], out var w) ? w : 1); break;
-                case "PRESS": Key(word, k => k.Press()); Frames(1); break;
-                case "RELEASE": Key(word, k => k.Release()); Frames(1); break;
-                case "TAP": Key(word, k => k.Press()); Frames(1); Key(word, k => k.Release()); Frames(1); break;
-                case "HOLD": Key(word, k => k.Press()); Frames(n); Key(word, k => k.Release()); Frames(1); break;
+                case "PRESS": Keys(word, k => k.Press()); Frames(1); break;
+                case "RELEASE": Keys(word, k => k.Release()); Frames(1); break;
+                case "TAP": Keys(word, k => k.Press()); Frames(1); Keys(word, k => k.Release()); Frames(1); break;
+                case "HOLD": Keys(word, k => k.Press()); Frames(n); Keys(word, k => k.Release()); Frames(1); Where(); break;
                 default: Console.WriteLine("unknown command: " + line.Trim()); break;
             }
         }
         return 0;
     }
 
-    static void Key(string[] word, Action<UnityEngine.InputSystem.Controls.KeyControl> act)
+    static void Keys(string[] word, Action<UnityEngine.InputSystem.Controls.KeyControl> act)
     {
         foreach (var b in Buttons)
             if (word.Length > 1 && b.name == word[1]) { act(Keyboard.current[b.key]); return; }
         Console.WriteLine("unknown button: " + (word.Length > 1 ? word[1] : ""));
+    }
+
+    static void Where()
+    {
+        if (GameMaster.GM && GameMaster.GM.PC) Console.WriteLine("[PLAYER] at " + (Vector2)GameMaster.GM.PC.transform.position);
     }
 
     // Steps the frame loop and reports GameMaster's state as it changes.

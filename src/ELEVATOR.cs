@@ -1,8 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// Interactable ELEVATOR: the grounded player presses up on it and BEGIN carries the player between
-/// where it starts and DESTINATION, one end per ride, SPEED units per tick.
+/// Interactable ELEVATOR: the grounded player presses up on it and BEGIN moves the car between where
+/// it starts and DESTINATION, one end per ride, SPEED units per tick. The player rides on the car's
+/// floor (a MOVINGFLOOR child, which the player's ground check parents her to) and is locked until
+/// the car stops.
 /// </summary>
 public class ELEVATOR : MonoBehaviour
 {
@@ -24,9 +26,7 @@ public class ELEVATOR : MonoBehaviour
         GOAL = transform.position == BOTTOM ? TOP : BOTTOM;
         STATUS = STATE.MOVING;
         GetComponent<Collider2D>().enabled = false;
-        // The player rides as a child and is locked until the car stops.
         GameMaster.GM.PC.CutsceneLock(true);
-        GameMaster.GM.PC.transform.parent = transform;
     }
 
     void FixedUpdate()
@@ -36,7 +36,6 @@ public class ELEVATOR : MonoBehaviour
         if (transform.position == GOAL)
         {
             STATUS = STATE.IDLE;
-            GameMaster.GM.PC.transform.parent = null;
             GameMaster.GM.PC.CutsceneLock(false);
             GetComponent<Collider2D>().enabled = true;
         }

@@ -109,7 +109,7 @@ public partial class GameMaster : MonoBehaviour
         GM.MainCamera.STATE = CameraControl.CAMERASTATE.OATHBIND;
         while (UI.Typer != UI.TyperState.IDLE) yield return null;
         // The achievement is granted only after every dialogue line has been typed out and the typer is IDLE.
-        GM.GrantAchievement(SaveSystem.ACHIEVEMENT.OATHBIND);
+        GM.GrantAchievement(Ached.OATHBIND);
         CUTSCENE(false);
     }
     public void CLYDE_RESCUED() { StartCoroutine(RESCUE_MISSION()); }

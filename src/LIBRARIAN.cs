@@ -189,7 +189,7 @@ public class LIBRARIAN : MonoBehaviour
         }
 
         //VIVIAN INTRO
-        if (GameMaster.GM.Save.Data.LEVELS[20].COMPLETIONSTATE == SaveSystem.COMPLETE.COMPLETE && GameMaster.GM.Save.Data.Quests[3] == SaveSystem.Quest.LOCKED)
+        if (GameMaster.GM.Save.Data.LEVELS[20].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE && GameMaster.GM.Save.Data.Quests[3] == SaveSystem.Quest.LOCKED)
         {
             return true;
         }
@@ -248,7 +248,7 @@ public class LIBRARIAN : MonoBehaviour
         // This branch does not check E_STATE or return. If POS_STATE is BACKROOM and the backroom
         // quest is at a stage EventCheck accepts, the hint lines and that stage's lines are queued
         // into the same Chatter list and shown as one conversation.
-        if (GameMaster.GM.Save.Data.LEVELS[20].COMPLETIONSTATE == SaveSystem.COMPLETE.COMPLETE && GameMaster.GM.Save.Data.Quests[3] == SaveSystem.Quest.LOCKED)
+        if (GameMaster.GM.Save.Data.LEVELS[20].COMPLETIONSTATE == SaveSystem.LEVEL.STATE.COMPLETE && GameMaster.GM.Save.Data.Quests[3] == SaveSystem.Quest.LOCKED)
         {
             // Nothing written here makes the condition false. The hint repeats on every Chat until
             // quest 3 leaves LOCKED, which some other script has to do.

@@ -32,6 +32,8 @@ public class LOOT_GAME : MonoBehaviour
         GameMaster.GM.Save.ADDCOINS(-COST);
         GetComponent<Animator>().SetTrigger("OPEN");
         GameObject PRIZE = Instantiate(PRIZES[Random.Range(0, PRIZES.Length)], transform.position, transform.rotation);
+        // A prize kept hidden in the scene as a template comes out shown.
+        PRIZE.SetActive(true);
         PRIZE.GetComponent<DRAW>().DRAW_IN(GameMaster.GM.PC.transform);
     }
 }

@@ -153,9 +153,9 @@ public class SAVE_BUTTON : MonoBehaviour
             }
         }
 
-        foreach (SaveSystem.COLLECTABLE sword in data.PlayerStats.SWORDS)
+        foreach (bool sword in data.PlayerStats.SWORDS)
         {
-            if (sword == SaveSystem.COLLECTABLE.COLLECTED)
+            if (sword)
             {
                 PERCENT += .208f;
             }

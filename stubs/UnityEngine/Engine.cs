@@ -23,7 +23,11 @@ namespace UnityEngine
         /// <summary>Clears every object, routine and timer, and resets time: a fresh engine.</summary>
         public static void Reset()
         {
-            foreach (var g in Objects.ToArray()) g.destroyed = true;
+            foreach (var g in Objects.ToArray())
+            {
+                g.destroyed = true;
+                foreach (var c in g.components) c.destroyed = true;
+            }
             Objects.Clear(); routines.Clear(); delays.Clear(); destroyQueue.Clear();
             Time.Reset();
             fixedTime = 0;

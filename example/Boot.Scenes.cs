@@ -1,0 +1,134 @@
+// The prefabs the game loads from Resources and the scenes it loads, each in its plainest working form:
+// walls, floors and the parts that the game's own scripts look for. Positions follow the game's code
+// (the player stands 24 units above the floor it is snapped to; the overworld entry is (-272, 144)).
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static partial class Boot
+{
+    public const int MENU = 1, OVERWORLD = 2, FIRST_LEVEL = 3, HOUSE = 49;
+    public static readonly Vector2 OverworldEntry = new Vector2(-272, 144);
+
+    static void RegisterScenes()
+    {
+        SceneManager.BuildScenes.Clear();
+        for (int i = 0; i <= 82; i++) SceneManager.BuildScenes.Add("SCENE" + i);
+        SceneManager.Builders.Clear();
+        SceneManager.Builders[OVERWORLD] = Overworld;
+        SceneManager.Builders[HOUSE] = House;
+        for (int i = FIRST_LEVEL; i < HOUSE; i++) { int id = i; SceneManager.Builders[i] = () => Level(id); }
+    }
+
+    static void RegisterPrefabs()
+    {
+        Resources.Register("PLAYER/JESTER", Player());
+        foreach (var path in new[] { "PLAYER/CHIME_FIREBALL", "PLAYER/MAGIC_RING", "FX/ITEM_POP", "LEVELOBJECTS/MEDAL_RING", "BOSSES/BONNIE_PUFF" })
+            Resources.Register(path, Prefab(path, typeof(SpriteRenderer), typeof(Animator)));
+    }
+
+    static GameObject Prefab(string name, params Type[] components)
+    {
+        var go = Make(name, null);
+        go.SetActive(false);
+        foreach (var t in components) Fill(go.AddComponent(t));
+        return go;
+    }
+
+    // PlayerCharacter.Awake reads its children by index: 0 the ball, 1 the high-priority sound and emote,
+    // 3 the held item's sprite (its child 0 an Animator), 4 the mask, 5 the camera target.
+    static GameObject Player()
+    {
+        var go = Prefab("JESTER", typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource));
+        go.tag = "Player";
+        var ball = Make("BALL", go.transform, typeof(SpriteRenderer), typeof(Animator), typeof(AudioSource));
+        Add<BoxCollider2D>(ball, c => c.size = new Vector2(12, 12));
+        Add<JesterBall>(ball);
+        Make("HIGH_SFX", go.transform, typeof(AudioSource), typeof(Animator));
+        Make("SHADOW", go.transform, typeof(SpriteRenderer));
+        var item = Make("ITEM", go.transform, typeof(SpriteRenderer));
+        Make("ITEM_FX", item.transform, typeof(Animator));
+        Add<MASK_ANIMATOR>(Make("MASK", go.transform, typeof(SpriteRenderer), typeof(Animator)));
+        Make("CAM_TAR", go.transform);
+        Add<PlayerCharacter>(go);
+        return go;
+    }
+
+    /// <summary>A box on a layer: a wall, a floor, or the body of a part the player touches.</summary>
+    public static GameObject Box(string name, string layer, Vector2 center, Vector2 size, string tag = "Untagged")
+    {
+        var go = Make(name, null);
+        go.layer = LayerMask.NameToLayer(layer);
+        go.tag = tag;
+        go.transform.position = center;
+        go.AddComponent<BoxCollider2D>().size = size;
+        // Whatever the player stands on answers her landing and steps.
+        if (layer == "WALL") go.AddComponent<Floor>();
+        return go;
+    }
+
+    /// <summary>An Interactable of the given type on the player's trigger layer; the object stays inactive until built.</summary>
+    public static GameObject Part(string name, Interactable.Int type, Vector2 center, Vector2 size)
+    {
+        var go = Box(name, "PLAYERTRIGGERS", center, size, "INT");
+        go.SetActive(false);
+        Add<SpriteRenderer>(go);
+        Add<Animator>(go);
+        Add<AudioSource>(go);
+        go.AddComponent<Interactable>().Type = type;
+        return go;
+    }
+
+    /// <summary>A villager: NPC routes Talk and Reply to the script T by its name.</summary>
+    public static T Villager<T>(NPC.NPCName name, Vector2 at) where T : MonoBehaviour
+    {
+        var go = Part(name.ToString(), Interactable.Int.NPC, at, new Vector2(16, 32));
+        go.AddComponent<NPC>().Name = name;
+        var script = Add<T>(go);
+        go.SetActive(true);
+        return script;
+    }
+
+    // The town map, seen from above: walls around the entry, a villager to the left, the house's door
+    // below and a level's door above.
+    static void Overworld()
+    {
+        var e = OverworldEntry;
+        Box("WALL_E", "WALL", e + new Vector2(48, -20), new Vector2(16, 96));
+        Box("WALL_W", "WALL", e + new Vector2(-96, -20), new Vector2(16, 96));
+        Villager<BETH>(NPC.NPCName.BETH, e + new Vector2(-40, 0));
+        var door = Part("LEVEL_DOOR", Interactable.Int.LEVEL_TRANSITION, e + new Vector2(0, 64), new Vector2(32, 16));
+        Add<LEVEL_DOOR>(door, d => { d.SCENE = FIRST_LEVEL; d.POSITION = Vector2.zero; });
+        door.SetActive(true);
+    }
+
+    // The bedroom where the opener ends: a floor, and a door out to the town.
+    static void House()
+    {
+        Box("FLOOR", "WALL", new Vector2(0, -144), new Vector2(256, 16));
+        Box("WALL_W", "WALL", new Vector2(-112, -96), new Vector2(16, 96));
+        Box("WALL_E", "WALL", new Vector2(128, -96), new Vector2(16, 96));
+        var building = Make("HOUSE", null);
+        Add<BUILDING>(building, b => { b.SCENE = OVERWORLD; b.ENTRY = OverworldEntry; });
+        var door = Part("DOOR", Interactable.Int.DOOR, new Vector2(104, -120), new Vector2(16, 32));
+        door.transform.SetParent(building.transform);
+        door.SetActive(true);
+    }
+
+    // A level: floor, walls, the start and the first checkpoint.
+    static void Level(int scene)
+    {
+        Box("FLOOR", "WALL", new Vector2(0, -16), new Vector2(1024, 32));
+        Box("WALL_W", "WALL", new Vector2(-264, 64), new Vector2(16, 160));
+        var start = Make("START", null).transform;
+        start.position = new Vector3(-200, 24);
+        var checkpoint = Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-200, 16), new Vector2(16, 32));
+        var cp = Add<CheckPoint>(checkpoint);
+        checkpoint.SetActive(true);
+        var level = Make("LEVEL", null);
+        level.SetActive(false);
+        Add<AudioSource>(level);
+        Add<LEVELCONTROL>(level, l => { l.ID = scene - 3; l.START = start; l.FIRST_CHECKPOINT = cp; });
+        level.SetActive(true);
+    }
+}
