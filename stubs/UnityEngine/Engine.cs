@@ -54,7 +54,8 @@ namespace UnityEngine
                 delays.Remove(d);
                 d.act();
             }
-            foreach (var r in routines.ToList()) if (!r.done && r.Ready()) r.Advance();
+            // A routine that yielded during this frame waits for the next one, as in the engine.
+            foreach (var r in routines.ToList()) if (!r.done && r.frame < Time.frameCount && r.Ready()) r.Advance();
             routines.RemoveAll(r => r.done);
             foreach (var b in Live()) Call(b, "LateUpdate");
             foreach (var o in destroyQueue.ToList()) DestroyNow(o);
@@ -159,6 +160,7 @@ namespace UnityEngine
             public object waiting;
             public float until;
             public bool done;
+            public int frame;
 
             public bool Ready()
             {
@@ -177,6 +179,7 @@ namespace UnityEngine
             public void Advance()
             {
                 waiting = null;
+                frame = Time.frameCount;
                 while (stack.Count > 0 && !done)
                 {
                     var top = stack.Peek();

@@ -278,9 +278,9 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            if (!gameObject.activeInHierarchy)
-                throw new InvalidOperationException("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
-            return Engine.StartCoroutine(this, routine);
+            if (gameObject.activeInHierarchy) return Engine.StartCoroutine(this, routine);
+            Debug.LogError("Coroutine couldn't be started because the game object '" + name + "' is inactive!");
+            return null;
         }
         public Coroutine StartCoroutine(string methodName)
         {
