@@ -102,7 +102,8 @@ public static partial class Boot
         door.SetActive(true);
     }
 
-    // The bedroom where the opener ends: a floor, and a door out to the town.
+    // The bedroom where the opener ends: a floor, and a door out to the town; by the door the mailbox,
+    // by the west wall the library's lost book that turned up in the house (LIBRARIAN's slot 14).
     static void House()
     {
         Box("FLOOR", "WALL", new Vector2(0, -144), new Vector2(256, 16));
@@ -113,22 +114,78 @@ public static partial class Boot
         var door = Part("DOOR", Interactable.Int.DOOR, new Vector2(104, -120), new Vector2(16, 32));
         door.transform.SetParent(building.transform);
         door.SetActive(true);
+        Mailbox(new Vector2(56, -120));
+        var book = Part("LOST_BOOK", Interactable.Int.BOOK, new Vector2(-88, -128), new Vector2(16, 16));
+        Add<LOST_BOOK>(book, b => b.ID = 14);
+        book.SetActive(true);
     }
 
-    // A level: floor, walls, the start and the first checkpoint.
+    // MAILBOX reads child 0 as the letter (a grid of 20 x 11 letter cells, hidden until read) and child 1 as the bird.
+    public static GameObject Mailbox(Vector2 at)
+    {
+        var box = Part("MAILBOX", Interactable.Int.MAILBOX, at, new Vector2(16, 32));
+        var letter = Make("LETTER", box.transform, typeof(SpriteRenderer));
+        var cells = new SpriteRenderer[20 * 11];
+        for (int i = 0; i < cells.Length; i++)
+        {
+            cells[i] = Add<SpriteRenderer>(Make("CELL" + i, letter.transform));
+            cells[i].transform.localPosition = new Vector3(i % 20 * 8 - 76, 40 - i / 20 * 8);
+        }
+        letter.SetActive(false);
+        Make("BIRD", box.transform, typeof(SpriteRenderer));
+        Add<MAILBOX>(box, m => m.Text = cells);
+        box.SetActive(true);
+        return box;
+    }
+
+    // A level under a ceiling, left to right: an enemy behind the start, the start and the first checkpoint,
+    // two coins, spikes that hurt, the second checkpoint, spikes that kill, the pot (60 s for the speed medal).
+    // Winston waits hidden to hold the coins a death drops. One room covers it all; the
+    // enemy is in the room's template, so it comes back when the room loads again after a death.
+    public static readonly Vector2 LevelStart = new Vector2(-200, 24), SecondCheckpoint = new Vector2(-24, 16), Pot = new Vector2(232, 16);
     static void Level(int scene)
     {
         Box("FLOOR", "WALL", new Vector2(0, -16), new Vector2(1024, 32));
-        Box("WALL_W", "WALL", new Vector2(-264, 64), new Vector2(16, 160));
+        Box("WALL_W", "WALL", new Vector2(-328, 104), new Vector2(16, 240));
+        Box("WALL_E", "WALL", new Vector2(328, 104), new Vector2(16, 240));
+        Box("CEILING", "WALL", new Vector2(0, 224), new Vector2(1024, 16));
         var start = Make("START", null).transform;
-        start.position = new Vector3(-200, 24);
-        var checkpoint = Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-200, 16), new Vector2(16, 32));
-        var cp = Add<CheckPoint>(checkpoint);
-        checkpoint.SetActive(true);
+        start.position = LevelStart;
+        var first = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-200, 16), new Vector2(16, 32)));
+        Built<CheckPoint>(Part("CHECKPOINT2", Interactable.Int.CHECKPOINT, SecondCheckpoint, new Vector2(16, 32)));
+        foreach (var x in new[] { -152, -136 })
+            Built<Pickup>(Part("COIN", Interactable.Int.PICKUP, new Vector2(x, 16), new Vector2(8, 8)), c => c.Type = Pickup.PType.COIN);
+        Add<Hazard>(Box("SPIKES", "PLAYERTRIGGERS", new Vector2(-88, 4), new Vector2(16, 8), "HAZARD"));
+        Add<Hazard>(Box("DEATH_SPIKES", "PLAYERTRIGGERS", new Vector2(56, 4), new Vector2(16, 8), "HAZARD"), h => h.Type = Hazard.HType.DEATH);
+        var winston = Part("WINSTON", Interactable.Int.WINSTON, new Vector2(0, 160), new Vector2(16, 16));
+        winston.SetActive(true);
+        var pot = Part("POT", Interactable.Int.FINISH, Pot, new Vector2(16, 32));
+        Make("LID", pot.transform, typeof(SpriteRenderer));
+        pot.SetActive(true);
+        var obs = Make("ROOM_OBS", null);
+        obs.SetActive(false);
+        var enemy = Box("ENEMY", "PLAYERTRIGGERS", new Vector2(-272, 16), new Vector2(16, 32), "ENEMY");
+        enemy.transform.SetParent(obs.transform);
+        Add<SpriteRenderer>(enemy); Add<Animator>(enemy);
+        Add<Enemy>(enemy, e => e.HP = 2);
+        var room = Part("ROOM", Interactable.Int.ROOM, new Vector2(0, 96), new Vector2(16, 16));
+        room.transform.localScale = new Vector3(40, 14, 1);
+        Built<Room>(room, r => r.ROOM_Obs = obs);
         var level = Make("LEVEL", null);
         level.SetActive(false);
         Add<AudioSource>(level);
-        Add<LEVELCONTROL>(level, l => { l.ID = scene - 3; l.START = start; l.FIRST_CHECKPOINT = cp; });
+        Add<LEVELCONTROL>(level, l =>
+        {
+            l.ID = scene - 3; l.START = start; l.FIRST_CHECKPOINT = first; l.SPEED_TIME = 60; l.WINSTON = winston.GetComponent<Interactable>();
+        });
         level.SetActive(true);
+    }
+
+    // Adds the part's script and wakes the part.
+    static T Built<T>(GameObject part, Action<T> set = null) where T : Component
+    {
+        var c = Add(part, set);
+        part.SetActive(true);
+        return c;
     }
 }
