@@ -97,7 +97,7 @@ public static partial class Boot
         Box("WALL_E", "WALL", e + new Vector2(48, -20), new Vector2(16, 96));
         Box("WALL_W", "WALL", e + new Vector2(-96, -20), new Vector2(16, 96));
         Villager<BETH>(NPC.NPCName.BETH, e + new Vector2(-40, 0));
-        var door = Part("LEVEL_DOOR", Interactable.Int.LEVEL_TRANSITION, e + new Vector2(0, 64), new Vector2(32, 16));
+        var door = Part("LEVEL_DOOR", Interactable.Int.LEVEL_DOOR, e + new Vector2(0, 64), new Vector2(32, 16));
         Add<LEVEL_DOOR>(door, d => { d.SCENE = FIRST_LEVEL; d.POSITION = Vector2.zero; });
         door.SetActive(true);
     }

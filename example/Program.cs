@@ -30,7 +30,8 @@ public static class Program
                 case "WAIT": Frames(word.Length > 1 && int.TryParse(word[1], out var w) ? w : 1); break;
                 case "PRESS": Keys(word, k => k.Press()); Frames(1); break;
                 case "RELEASE": Keys(word, k => k.Release()); Frames(1); break;
-                case "TAP": Keys(word, k => k.Press()); Frames(1); Keys(word, k => k.Release()); Frames(1); break;
+                // Held for two frames, so that a physics step (50 a second) falls within it.
+                case "TAP": Keys(word, k => k.Press()); Frames(2); Keys(word, k => k.Release()); Frames(1); break;
                 case "HOLD": Keys(word, k => k.Press()); Frames(n); Keys(word, k => k.Release()); Frames(1); Where(); break;
                 default: Console.WriteLine("unknown command: " + line.Trim()); break;
             }

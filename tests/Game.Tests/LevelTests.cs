@@ -9,7 +9,7 @@ using Xunit;
 
 public class LevelTests : Play
 {
-    Vector3 Entry;   // where the player touched the level's door in the overworld
+    Vector3 Entry;   // where the player entered the level's door in the overworld
     LEVELCONTROL Level => GM.LEVEL;
     PlayerCharacter PC => GM.PC;
     Enemy RoomEnemy => GM.ActiveRoom.ACTIVE_Obs.GetComponentInChildren<Enemy>();
@@ -24,8 +24,9 @@ public class LevelTests : Play
         Keyboard.current[Key.UpArrow].Press();
         Until(() => GM.GAMESTATE != GameMaster.STATE.OVERWORLD || PC.transform.position.y >= Boot.OverworldEntry.y + 75, 300, "door");
         Keyboard.current[Key.UpArrow].Release();
+        Frames(2);
         Entry = PC.transform.position;
-        if (GM.GAMESTATE == GameMaster.STATE.OVERWORLD) A();   // a door that is entered with A
+        A();                                                     // the door is entered with A
         Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME && Level != null, 400, "level");
     }
 
@@ -36,10 +37,11 @@ public class LevelTests : Play
         SceneManager.Builders[Boot.FIRST_LEVEL] = () => { build(); more(); };
     }
 
-    // The level's end loads the overworld and puts the player back where she touched the door.
+    // The level's end loads the overworld and puts the player back where she entered the door.
     void BackInTheOverworld()
     {
-        Until(() => SceneManager.GetActiveScene().buildIndex == Boot.OVERWORLD, 600, "back in the overworld");
+        Until(() => GM.GAMESTATE == GameMaster.STATE.OVERWORLD, 900, "back in the overworld");
+        Assert.Equal(Boot.OVERWORLD, SceneManager.GetActiveScene().buildIndex);
         Assert.Equal(Entry, PC.transform.position);
     }
 

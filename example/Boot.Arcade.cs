@@ -1,0 +1,95 @@
+// The arcade's scene content: the actors of Bonnie's intro (GameMaster.GAME_START), the intro's spot in the
+// first stage (scene 3; GAME_START and ARCADE_RESET_TIME put the player at (-1416, -844)), and scene 82, which
+// Arcade_Next and the skip load and which sends the player on to the stage that Save.ARCADE.LEVEL_ID selects
+// (scene 3 + LEVEL_ID). Also the dodgeball court of EMA's game, built into the level in play.
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public static partial class Boot
+{
+    public const int ARCADE_STAGES = 82;
+    public static readonly Vector2 ArcadeIntro = new Vector2(-1416, -844), ArcadeStageDoor = new Vector2(-7, -16);
+
+    /// <summary>Registers the arcade's prefabs and scenes (after Start).</summary>
+    public static void Arcade()
+    {
+        foreach (var path in new[] { "CUTSCENE/CUTSCENE_BONNIE", "CUTSCENE/BONNIE_CUT" })
+            Resources.Register(path, Prefab(path, typeof(SpriteRenderer), typeof(Animator), typeof(CUTSCENE_MOVER)));
+        var flowers = Prefab("CUTSCENE/FLOWERS", typeof(SpriteRenderer), typeof(Animator));
+        flowers.AddComponent<BoxCollider2D>().size = new Vector2(8, 8);
+        Make("SPRITE", flowers.transform, typeof(SpriteRenderer));
+        Add<Projectile>(flowers);
+        Resources.Register("CUTSCENE/FLOWERS", flowers);
+        var stage = SceneManager.Builders[FIRST_LEVEL];
+        SceneManager.Builders[FIRST_LEVEL] = () => { stage(); ArcadeIntroRoom(); };
+        SceneManager.Builders[ARCADE_STAGES] = ArcadeStages;
+    }
+
+    // Where the intro plays: a floor, a room, and deadly spikes to the right.
+    static void ArcadeIntroRoom()
+    {
+        var at = ArcadeIntro;
+        Box("INTRO_FLOOR", "WALL", at + new Vector2(0, -40), new Vector2(320, 32));
+        Box("INTRO_WALL", "WALL", at + new Vector2(-168, 40), new Vector2(16, 160));
+        Add<Hazard>(Box("INTRO_SPIKES", "PLAYERTRIGGERS", at + new Vector2(64, -20), new Vector2(16, 8), "HAZARD"), h => h.Type = Hazard.HType.DEATH);
+        var obs = Make("INTRO_OBS", null);
+        obs.SetActive(false);
+        var room = Part("INTRO_ROOM", Interactable.Int.ROOM, at + new Vector2(0, 40), new Vector2(16, 16));
+        room.transform.localScale = new Vector3(20, 12, 1);
+        Add<Room>(room, r => r.ROOM_Obs = obs);
+        room.SetActive(true);
+    }
+
+    // The arcade's stage door, under the spot where Arcade_Next puts the player: her room check walks her in.
+    static void ArcadeStages()
+    {
+        Box("FLOOR", "WALL", ArcadeStageDoor + new Vector2(0, -40), new Vector2(64, 32));
+        var door = Part("STAGE_DOOR", Interactable.Int.LEVEL_TRANSITION, ArcadeStageDoor + new Vector2(0, -20), new Vector2(16, 16));
+        Add<LEVEL_DOOR>(door, d => d.SCENE = FIRST_LEVEL + GameMaster.GM.Save.ARCADE.LEVEL_ID);
+        door.SetActive(true);
+    }
+
+    public static readonly Vector2 CourtEntry = new Vector2(1570, -160);
+
+    /// <summary>EMA's dodgeball court in the scene in play: floor, walls and room, two slanted blocks on the
+    /// back wall (a ball thrown over the opponents is turned down, then along the floor into their backs), and
+    /// the three opponents (TANK, FLARE, WEB, each with its ball) of the DODGEBALL_GAME it returns.</summary>
+    public static DODGEBALL_GAME DodgeballCourt()
+    {
+        float floor = CourtEntry.y - 24;
+        Box("COURT_FLOOR", "WALL", new Vector2(1712, floor - 16), new Vector2(384, 32));
+        Box("COURT_WALL_W", "WALL", new Vector2(1528, floor + 80), new Vector2(16, 160));
+        Box("COURT_WALL_E", "WALL", new Vector2(1888, floor + 80), new Vector2(16, 160));
+        Box("COURT_CEILING", "WALL", new Vector2(1712, floor + 168), new Vector2(384, 16));
+        foreach (var (y, face) in new[] { (floor + 56, MotherBrain.DIRECTION.DOWNLEFT), (floor + 24, MotherBrain.DIRECTION.UPLEFT) })
+        {
+            var angle = Part("ANGLE_" + face, Interactable.Int.ANGLE, new Vector2(1872, y), new Vector2(16, 16));
+            Add<Angle>(angle, a => a.DIR = face);
+            angle.SetActive(true);
+        }
+        var obs = Make("COURT_OBS", null);
+        obs.SetActive(false);
+        var room = Part("COURT_ROOM", Interactable.Int.ROOM, new Vector2(1712, floor + 80), new Vector2(16, 16));
+        room.transform.localScale = new Vector3(22, 10, 1);
+        Add<Room>(room, r => r.ROOM_Obs = obs);
+        room.SetActive(true);
+        var game = Add<DODGEBALL_GAME>(Make("DODGEBALL", null), g => g.ENEMY_TEAM = new List<DODGEBALL_PLAYER>());
+        var x = new[] { 1748, 1808, 1824 };
+        for (int i = 0; i < 3; i++)
+        {
+            var who = (DODGEBALL_PLAYER.PLAYER)i;
+            var player = Box(who.ToString(), "PLAYERTRIGGERS", new Vector2(x[i], floor + 24), new Vector2(16, 32), "ENEMY");
+            player.SetActive(false);
+            Add<SpriteRenderer>(player); Add<Animator>(player);
+            Add<Enemy>(player, e => e.Type = Enemy.TYPE.DODGEBALL);
+            var ball = Make(who + "_BALL", player.transform);
+            ball.AddComponent<BoxCollider2D>().size = new Vector2(12, 12);
+            Add<SpriteRenderer>(ball); Add<Animator>(ball);
+            Add<DODGEBALL>(ball);
+            game.ENEMY_TEAM.Add(Add<DODGEBALL_PLAYER>(player, p => { p.CHARACTER = who; p.GAME = game; }));
+            player.SetActive(true);
+        }
+        return game;
+    }
+}
