@@ -51,14 +51,17 @@ public static class Program
         if (GameMaster.GM && GameMaster.GM.PC) Console.WriteLine("[PLAYER] at " + (Vector2)GameMaster.GM.PC.transform.position);
     }
 
-    // Steps the frame loop and reports GameMaster's state as it changes.
+    // Steps the frame loop and reports each question asked and GameMaster's state as it changes.
     static void Frames(int n)
     {
         for (int i = 0; i < n && !Application.isQuitting; i++)
         {
             var before = GameMaster.GM ? GameMaster.GM.GAMESTATE : default;
+            bool asking = GameMaster.GM && GameMaster.GM.UI.YesNo.activeSelf;
             Engine.Step();
-            if (GameMaster.GM && GameMaster.GM.GAMESTATE != before) Console.WriteLine("[STATE] " + GameMaster.GM.GAMESTATE);
+            if (!GameMaster.GM) continue;
+            if (!asking && GameMaster.GM.UI.YesNo.activeSelf) Console.WriteLine("[UI] question: " + GameMaster.GM.UI.Text.text.Replace('\n', '*'));
+            if (GameMaster.GM.GAMESTATE != before) Console.WriteLine("[STATE] " + GameMaster.GM.GAMESTATE);
         }
     }
 }

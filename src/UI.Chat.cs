@@ -132,7 +132,6 @@ public partial class UI
         if (QUE_QUESTION_TEXT) { QUE_QUESTION_TEXT = false; DISPLAY_TEXT(Text, 3, 17, HELD_QUESTION, transform.position + new Vector3(-66, 11, 0)); }
         YesNo.SetActive(true);
         SELECT(YesNo.transform.GetChild(0).GetComponent<UIButton>());
-        Debug.Log("[UI] question: " + Text.text.Replace('\n', '*'));
     }
 
     // The answer goes to whoever asked: GameMaster for its own confirmations, the opener for its skip,
