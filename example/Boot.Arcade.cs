@@ -1,7 +1,7 @@
-// The arcade's scene content: the actors of Bonnie's intro (GameMaster.GAME_START), the intro's spot in the
-// first stage (scene 3; GAME_START and ARCADE_RESET_TIME put the player at (-1416, -844)), and scene 82, which
-// Arcade_Next and the skip load and which sends the player on to the stage that Save.ARCADE.LEVEL_ID selects
-// (scene 3 + LEVEL_ID). Also the dodgeball court of EMA's game, built into the level in play.
+// The arcade's scene content: the actors of Bonnie's intro (GameMaster.GAME_START); the intro's spot in the first
+// stage (scene 3: GAME_START and ARCADE_RESET_TIME put the player at (-1416, -844)) with the skip cannon; scene 82,
+// which Arcade_Next and the skip load, and whose door sends the player on to the stage that Save.ARCADE.LEVEL_ID
+// selects (scene 3 + LEVEL_ID). Also EMA's dodgeball court, built into the scene in play.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -11,8 +11,8 @@ public static partial class Boot
     public const int ARCADE_STAGES = 82;
     public static readonly Vector2 ArcadeIntro = new Vector2(-1416, -844), ArcadeStageDoor = new Vector2(-7, -16);
 
-    /// <summary>Registers the arcade's prefabs and scenes (after Start).</summary>
-    public static void Arcade()
+    /// <summary>Registers the arcade's prefabs and scenes.</summary>
+    static void Arcade()
     {
         foreach (var path in new[] { "CUTSCENE/CUTSCENE_BONNIE", "CUTSCENE/BONNIE_CUT" })
             Resources.Register(path, Prefab(path, typeof(SpriteRenderer), typeof(Animator), typeof(CUTSCENE_MOVER)));
@@ -26,10 +26,13 @@ public static partial class Boot
         SceneManager.Builders[ARCADE_STAGES] = ArcadeStages;
     }
 
-    // Where the intro plays: a floor, a room, and deadly spikes to the right.
+    // Where the intro plays: a floor, a room, deadly spikes to the right and the skip cannon to the left.
     static void ArcadeIntroRoom()
     {
         var at = ArcadeIntro;
+        var cannon = Part("SKIP_CANNON", Interactable.Int.SKIP_CANNON, at + new Vector2(-48, -8), new Vector2(16, 32));
+        Add<SKIP_CANNON>(cannon);
+        cannon.SetActive(true);
         Box("INTRO_FLOOR", "WALL", at + new Vector2(0, -40), new Vector2(320, 32));
         Box("INTRO_WALL", "WALL", at + new Vector2(-168, 40), new Vector2(16, 160));
         Add<Hazard>(Box("INTRO_SPIKES", "PLAYERTRIGGERS", at + new Vector2(64, -20), new Vector2(16, 8), "HAZARD"), h => h.Type = Hazard.HType.DEATH);

@@ -20,6 +20,7 @@ public static partial class Boot
         Debug.Exceptions.Clear();
         RegisterScenes();
         RegisterPrefabs();
+        Arcade();
         var root = Make("GAMEMASTER", null);
         root.SetActive(false);
         var gm = BuildGameMaster(root);

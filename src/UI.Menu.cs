@@ -67,7 +67,8 @@ public partial class UI
 
     public void GAME_OVER(bool ON)
     {
-        if (ON) { GameMaster.GM.GAME_STATE_CHANGE(GameMaster.STATE.UI); OpenMenu(MenuScreen.GAMEOVER); }
+        // Set directly: the death left the game in CUTSCENE, which GAME_STATE_CHANGE never leaves for UI.
+        if (ON) { GameMaster.GM.GAMESTATE = GameMaster.STATE.UI; OpenMenu(MenuScreen.GAMEOVER); }
         else if (ActiveScreen == MenuScreen.GAMEOVER) OpenMenu(MenuScreen.CLOSE);
     }
 

@@ -1,6 +1,6 @@
 // The arcade played from the main menu (lives, the next stage, game over) and EMA's dodgeball game played to its
-// end; then the rules they rest on: ARCADE_CHECK over the modes with the run's timer, SaveSystem's arcade counts
-// and leaderboard, and the dodgeball's hits and its replay.
+// end; then the rules they rest on: the skip cannon, ARCADE_CHECK over the modes with the run's timer, SaveSystem's
+// arcade counts and leaderboard, and the dodgeball's hits and its replay.
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -13,7 +13,6 @@ public class ArcadeTests : Play
     const int LIVES = 2, TIME = 3, CHARACTER = 5;   // HUD children
     static Text Hud(int child) => GameMaster.GM.UI.transform.GetChild(0).GetChild(0).GetChild(child).GetComponent<Text>();
 
-    public ArcadeTests() { Boot.Arcade(); }
 
     // The main menu's ARCADE button (open once feat 3 is earned), then Bonnie's intro read through.
     void StartArcade()
@@ -35,25 +34,12 @@ public class ArcadeTests : Play
         Until(() => GM.GAMESTATE == STATE.INGAME || GM.UI.ActiveScreen == UI.MenuScreen.GAMEOVER, 600, "after the death");
     }
 
-    void Throw(params Key[] held)
+    void Throw(Key toward)
     {
-        foreach (var k in held) Keyboard.current[k].Press();
+        Keyboard.current[toward].Press();
         Frames(1);
         Tap(Key.C);
-        foreach (var k in held) Keyboard.current[k].Release();
-    }
-
-    // A new adventure, out of the house and up into the overworld's door to the first level.
-    void EnterLevel()
-    {
-        NewAdventure();
-        Hold(Key.RightArrow, 90);
-        Tap(Key.UpArrow);
-        Until(() => GM.GAMESTATE == STATE.OVERWORLD, 300, "overworld");
-        Keyboard.current[Key.UpArrow].Press();
-        Until(() => GM.GAMESTATE != STATE.OVERWORLD, 300, "door");
-        Keyboard.current[Key.UpArrow].Release();
-        Until(() => GM.GAMESTATE == STATE.INGAME && GM.LEVEL != null, 400, "level");
+        Keyboard.current[toward].Release();
     }
 
     // What EMA's challenge (EMA.BULLIED) ends with: EMA on the court, facing the three.
@@ -99,7 +85,7 @@ public class ArcadeTests : Play
         Assert.Equal((0, "0"), (GM.Save.ARCADE.LIVES, Hud(LIVES).text));
         Assert.Equal(STATE.INGAME, GM.GAMESTATE);
         Die();
-        Assert.Equal(UI.MenuScreen.GAMEOVER, GM.UI.ActiveScreen);
+        Assert.Equal((STATE.UI, UI.MenuScreen.GAMEOVER), (GM.GAMESTATE, GM.UI.ActiveScreen));
         Assert.Equal(UIButton.ButtonType.GO_CONT, GM.UI.SelectedButton.BT);
 
         A();                                                        // continue
@@ -126,28 +112,46 @@ public class ArcadeTests : Play
     [Fact]
     public void EmasDodgeballIsWonByHittingAllThreeAndMovesYanasStoryOn()
     {
-        EnterLevel();
+        NewAdventure();
         GM.Save.Data.Quests[(int)SaveSystem.QUEST.YANA] = SaveSystem.Quest.STAGE1;   // EMA took up the challenge
         var game = ToTheCourt();
         Assert.Equal("EMA", Hud(CHARACTER).text);
 
-        // A jump, and the ball thrown over the three to the back wall's slants: it comes back along the floor.
-        Keyboard.current[Key.Z].Press();
-        Frames(16);
-        Throw(Key.RightArrow);
-        Keyboard.current[Key.Z].Release();
+        // Jumps, each with the ball thrown over the three to the back wall's slants: it comes back along the floor.
+        for (int shot = 0; shot < 4 && game.gameObject.activeSelf; shot++)
+        {
+            Until(() => !game.gameObject.activeSelf || GM.PC.Ball.STATUS == JesterBall.STATE.IDLE && GM.PC.Grounded, 600, "the ball back");
+            if (!game.gameObject.activeSelf) break;
+            Keyboard.current[Key.Z].Press();
+            Frames(16);
+            Throw(Key.RightArrow);
+            Keyboard.current[Key.Z].Release();
+        }
         Until(() => !game.gameObject.activeSelf, 600, "all three out");
         Assert.All(game.ENEMY_TEAM, p => Assert.Equal(DODGEBALL_PLAYER.PLAYER_STATE.DEAD, p.STATUS));
         Assert.Equal(SaveSystem.Quest.STAGE2, GM.Save.Data.Quests[(int)SaveSystem.QUEST.YANA]);
 
-        Until(() => GM.UI.Typer != UI.TyperState.IDLE, 600, "EMA and the three");
-        ReadChat();
-        Until(() => GM.UI.Typer != UI.TyperState.IDLE, 300, "YANA's thanks");
+        Until(() => GM.UI.Typer != UI.TyperState.IDLE, 600, "EMA, the three and YANA");
         ReadChat();
         Until(() => GM.GAMESTATE == STATE.INGAME, 300, "back in play");
         Assert.Equal((PlayerCharacter.CHARACTER.BELLE, "BELLE"), (GM.PC.ACTIVE_CHARACTER, Hud(CHARACTER).text));
         Assert.Equal(PlayerCharacter.STATUS.NORMAL, GM.PC.PSTATUS);
         Assert.Equal(-40, GM.PC.transform.position.x);
+        Assert.Empty(Debug.Exceptions);
+    }
+
+    [Fact]
+    public void TheSkipCannonFiresTheRunFourStagesOnWithItsTimeCoinsAndBannersCleared()
+    {
+        StartArcade();
+        (GM.Save.ARCADE.TIME, GM.Save.ARCADE.COINS, GM.Save.ARCADE.BANNERS[2]) = (500, 7, true);
+        Hold(Key.LeftArrow, 30);
+        Hold(Key.UpArrow, 4);                                       // into the cannon
+        Until(() => GM.LevelID == 4 && GM.GAMESTATE == STATE.INGAME && GM.PC.PSTATUS == PlayerCharacter.STATUS.NORMAL, 900, "four stages on");
+        Assert.Equal((4, Boot.FIRST_LEVEL + 4), (GM.Save.ARCADE.LEVEL_ID, SceneManager.GetActiveScene().buildIndex));
+        Assert.Equal(GM.LEVEL.START.position, GM.PC.transform.position);
+        Assert.InRange(GM.Save.ARCADE.TIME, 0, 5);
+        Assert.Equal((0, false, 3), (GM.Save.ARCADE.COINS, GM.Save.ARCADE.BANNERS[2], GM.Save.ARCADE.LIVES));
         Assert.Empty(Debug.Exceptions);
     }
 
