@@ -6,7 +6,6 @@ using UnityEngine;
 
 public class BELLE : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Her speaker id everywhere else; she keeps no quest slot of her own here.
@@ -17,23 +16,12 @@ public class BELLE : MonoBehaviour
     int DICE;
     bool Greeted;
 
-    Animator Anim;
-
-    NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -69,8 +57,6 @@ public class BELLE : MonoBehaviour
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     // Belle asks nothing, so an answer is only recorded.
     public void Reply(bool Yes)

@@ -5,7 +5,6 @@ using UnityEngine;
 
 public class BETH : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Quest slot and speaker id. 15 is not used by any other villager.
@@ -16,23 +15,13 @@ public class BETH : MonoBehaviour
     int DICE;
     bool Greeted;
 
-    Animator Anim;
-
     NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -96,8 +85,6 @@ public class BETH : MonoBehaviour
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     public void Reply(bool Yes)
     {

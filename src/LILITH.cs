@@ -5,7 +5,6 @@ using UnityEngine;
 
 public class LILITH : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Quest slot and speaker id; 39 is not used by any other villager.
@@ -16,23 +15,12 @@ public class LILITH : MonoBehaviour
     int DICE;
     bool Greeted;
 
-    Animator Anim;
-
-    NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -75,8 +63,6 @@ public class LILITH : MonoBehaviour
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     // Lilith asks nothing, so an answer is only recorded.
     public void Reply(bool Yes)

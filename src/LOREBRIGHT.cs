@@ -6,7 +6,6 @@ using UnityEngine;
 
 public class LOREBRIGHT : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Quest slot and speaker id; the tower scenes already use 27 for her.
@@ -17,23 +16,13 @@ public class LOREBRIGHT : MonoBehaviour
     int DICE;
     bool Greeted;
 
-    Animator Anim;
-
     NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -79,8 +68,6 @@ public class LOREBRIGHT : MonoBehaviour
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     public void Reply(bool Yes)
     {

@@ -6,7 +6,6 @@ using UnityEngine;
 
 public class NELSON : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Quest slot and speaker id; TRENTON already speaks for him as 34 and reads Quests[34].
@@ -16,23 +15,13 @@ public class NELSON : MonoBehaviour
     int DONATION = 50;
 
     List<UI.Speech> Chatter = new List<UI.Speech>();
-    Animator Anim;
-
     NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -92,8 +81,6 @@ public class NELSON : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(ID, 0, "THE DOCKS WILL OPEN AGAIN*ONE DAY.*I'D LIKE TO BE THERE.", NameString, 7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     public void Reply(bool Yes)
     {

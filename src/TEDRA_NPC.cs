@@ -5,7 +5,6 @@ using UnityEngine;
 
 public class TEDRA_NPC : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Quest slot and speaker id; the boss scenes already use 24 for her.
@@ -16,23 +15,13 @@ public class TEDRA_NPC : MonoBehaviour
     int DICE;
     bool Greeted;
 
-    Animator Anim;
-
     NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -77,8 +66,6 @@ public class TEDRA_NPC : MonoBehaviour
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     public void Reply(bool Yes)
     {

@@ -7,7 +7,6 @@ using UnityEngine;
 
 public class ZEAL : MonoBehaviour
 {
-    Interactable Int;
     NPC NPCSettings;
 
     // Speaker id; 37 is not used by any other villager.
@@ -16,23 +15,12 @@ public class ZEAL : MonoBehaviour
 
     List<UI.Speech> Chatter = new List<UI.Speech>();
 
-    Animator Anim;
-
-    NPC.QuestionState Question;
     bool QYes;
     bool QNo;
 
     private void Awake()
     {
-        Int = GetComponent<Interactable>();
-        Anim = GetComponent<Animator>();
         NPCSettings = GetComponent<NPC>();
-    }
-
-    void QuestionReset()
-    {
-        QYes = false;
-        QNo = false;
     }
 
     public void Chat()
@@ -65,8 +53,6 @@ public class ZEAL : MonoBehaviour
         }
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
     }
-
-    public void ReactEmote() { NPCSettings.FacePlayer(); }
 
     // Zeal asks nothing, so an answer is only recorded.
     public void Reply(bool Yes)
