@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 
 public static partial class Boot
 {
-    public const int MENU = 1, OVERWORLD = 2, FIRST_LEVEL = 3, HOUSE = 49;
+    public const int OVERWORLD = 2, FIRST_LEVEL = 3, HOUSE = 49;
     public static readonly Vector2 OverworldEntry = new Vector2(-272, 144);
 
     static void RegisterScenes()
