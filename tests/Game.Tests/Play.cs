@@ -31,7 +31,7 @@ public abstract class Play : IDisposable
     protected static void Until(Func<bool> condition, int frames = 3000, string what = "condition")
     {
         for (int i = 0; i < frames; i++) { if (condition()) return; Engine.Step(); }
-        Assert.True(condition(), what + " not reached in " + frames + " frames" + string.Concat(Debug.Exceptions) + " " + GameMaster.GM?.GAMESTATE + " " + GameMaster.GM?.UI?.ActiveScreen + " t=" + Time.time + " f=" + Time.frameCount + " gm=" + (GameMaster.GM == (object)null));
+        Assert.True(condition(), what + " not reached in " + frames + " frames (state " + GameMaster.GM?.GAMESTATE + ", screen " + GameMaster.GM?.UI?.ActiveScreen + ") " + string.Concat(Debug.Exceptions));
     }
 
     protected static void Tap(Key key) { Keyboard.current[key].Press(); Frames(1); Keyboard.current[key].Release(); Frames(1); }
