@@ -89,14 +89,15 @@ public static partial class Boot
         return script;
     }
 
-    // The town map, seen from above: walls around the entry, a villager to the left, the house's door
-    // below and a level's door above.
+    // The town map, seen from above: walls around the entry, a villager to the left, Dana's card game below,
+    // the house's door below and a level's door above.
     static void Overworld()
     {
         var e = OverworldEntry;
         Box("WALL_E", "WALL", e + new Vector2(48, -20), new Vector2(16, 96));
         Box("WALL_W", "WALL", e + new Vector2(-96, -20), new Vector2(16, 96));
         Villager<BETH>(NPC.NPCName.BETH, e + new Vector2(-40, 0));
+        Built<CARD_PLAYER>(Part("DANA", Interactable.Int.CARD_GAME, e + new Vector2(0, -56), new Vector2(16, 32)), c => c.NAME = "DANA");
         var door = Part("LEVEL_DOOR", Interactable.Int.LEVEL_DOOR, e + new Vector2(0, 64), new Vector2(32, 16));
         Add<LEVEL_DOOR>(door, d => { d.SCENE = FIRST_LEVEL; d.POSITION = Vector2.zero; });
         door.SetActive(true);
@@ -139,7 +140,8 @@ public static partial class Boot
     }
 
     // A level under a ceiling, left to right: an enemy behind the start, the start and the first checkpoint,
-    // two coins, spikes that hurt, the second checkpoint, spikes that kill, the pot (60 s for the speed medal).
+    // Elinore's stall (a cursed skull for a coin), two coins, spikes that hurt, the second checkpoint,
+    // spikes that kill, the pot (60 s for the speed medal).
     // Winston waits hidden to hold the coins a death drops. One room covers it all; the
     // enemy is in the room's template, so it comes back when the room loads again after a death.
     public static readonly Vector2 LevelStart = new Vector2(-200, 24), SecondCheckpoint = new Vector2(-24, 16), Pot = new Vector2(232, 16);
@@ -153,6 +155,7 @@ public static partial class Boot
         start.position = LevelStart;
         var first = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-200, 16), new Vector2(16, 32)));
         Built<CheckPoint>(Part("CHECKPOINT2", Interactable.Int.CHECKPOINT, SecondCheckpoint, new Vector2(16, 32)));
+        Built<ShopItem>(Part("STALL", Interactable.Int.ITEM, new Vector2(-176, 16), new Vector2(16, 32)), s => s.Slot = ShopItem.Item.CURSED_SKULL);
         foreach (var x in new[] { -152, -136 })
             Built<Pickup>(Part("COIN", Interactable.Int.PICKUP, new Vector2(x, 16), new Vector2(8, 8)), c => c.Type = Pickup.PType.COIN);
         Add<Hazard>(Box("SPIKES", "PLAYERTRIGGERS", new Vector2(-88, 4), new Vector2(16, 8), "HAZARD"));

@@ -88,23 +88,28 @@ public static partial class Boot
         Make("ROSES", hud);
         var menus = Make("MENUS", canvas).transform;
         Screen(menus, "SPLASH", (UIButton.ButtonType.SPLASH, 0));
-        var main = Screen(menus, "MAIN", (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.ARCADE, 0), (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.EXIT, 0));
+        var main = Screen(menus, "MAIN", (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.ARCADE, 0), (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.EXIT, 0));
         main.GetChild(0).gameObject.AddComponent<MENU_NAV>().DESTINATION = MENU_NAV.MENU.SAVES;
         main.GetChild(2).gameObject.AddComponent<MENU_NAV>().DESTINATION = MENU_NAV.MENU.OPTIONS;
+        main.GetChild(3).gameObject.AddComponent<MENU_NAV>().DESTINATION = MENU_NAV.MENU.FEATS;
         Add<SpriteRenderer>(Make("LOCK", main.GetChild(1)));
+        Add<SpriteRenderer>(Make("LOCK", main.GetChild(3)));
         var saves = Screen(menus, "SAVES");
         for (int slot = 1; slot <= 3; slot++) SaveSlot(saves, slot);
         Screen(menus, "MODE", (UIButton.ButtonType.MODE_SELECT, 0), (UIButton.ButtonType.MODE_SELECT, 1), (UIButton.ButtonType.MODE_SELECT, 2));
-        Add<FEAT_WINDOW>(Screen(menus, "FEATS").gameObject);
-        var options = Screen(menus, "OPTIONS", (UIButton.ButtonType.OPTIONS_UP, 0), (UIButton.ButtonType.OPTIONS_DOWN, 0), (UIButton.ButtonType.OPTIONS_UP, 1), (UIButton.ButtonType.OPTIONS_DOWN, 1));
-        for (int i = 0; i < 4; i++) options.GetChild(i).gameObject.AddComponent<OPTION_BUTTON>().TYPE = (OPTION_BUTTON.OPTION)(i / 2);
+        Feats(menus);
+        var options = Screen(menus, "OPTIONS", (UIButton.ButtonType.OPTIONS_UP, 0), (UIButton.ButtonType.OPTIONS_DOWN, 0), (UIButton.ButtonType.OPTIONS_UP, 1), (UIButton.ButtonType.OPTIONS_DOWN, 1),
+            (UIButton.ButtonType.OPTIONS_UP, 2), (UIButton.ButtonType.OPTIONS_DOWN, 2), (UIButton.ButtonType.OPTIONS_UP, 3), (UIButton.ButtonType.OPTIONS_DOWN, 3));
+        for (int i = 0; i < 8; i++) options.GetChild(i).gameObject.AddComponent<OPTION_BUTTON>().TYPE = (OPTION_BUTTON.OPTION)(i / 2);
         Add<SpriteRenderer>(Make("BACKDROP", menus));
         var pause = Screen(menus, "PAUSEBASE", (UIButton.ButtonType.RETURN, 0), (UIButton.ButtonType.MENU_NAV, 0), (UIButton.ButtonType.EXIT, 0));
         pause.GetChild(1).gameObject.AddComponent<MENU_NAV>().DESTINATION = MENU_NAV.MENU.OPTIONS;
         Screen(menus, "YESNO", (UIButton.ButtonType.YES, 0), (UIButton.ButtonType.NO, 0));
         var over = Screen(menus, "GAMEOVER", (UIButton.ButtonType.GO_CONT, 0), (UIButton.ButtonType.GO_QUIT, 0));
         Add<Animator>(over.gameObject); Add<GAMEOVER_SCREEN>(over.gameObject);
-        Add<CARD_TABLE>(Screen(menus, "CARDS").gameObject);
+        var cards = Screen(menus, "CARDS", (UIButton.ButtonType.CARD, 0), (UIButton.ButtonType.CARD, 1), (UIButton.ButtonType.CARD, 2), (UIButton.ButtonType.EXIT, 0));
+        for (int i = 0; i < 3; i++) cards.GetChild(i).gameObject.AddComponent<ELEMENTAL_CARD>().TYPE = (ELEMENTAL_CARD.ELEMENT)i;
+        Add<CARD_TABLE>(cards.gameObject);
         var dialogue = Make("DIALOGUE", canvas).transform;
         foreach (var n in new[] { "NAME", "TEXT", "ANCIENT" }) Add<Text>(Make(n, dialogue));
         var portrait = Make("PORTRAIT", dialogue);
@@ -137,6 +142,21 @@ public static partial class Boot
         Add<BoxCollider2D>(go);
         Add<Animator>(go);
         return Add<UIButton>(go, b => { b.BT = type; b.ID = id; });
+    }
+
+    // The feats screen: a feat button per achievement, each followed by its reward buttons (its colour, the three
+    // in turn; its backdrop) that FEAT_WINDOW opens while the feat is complete.
+    static void Feats(Transform menus)
+    {
+        var feats = Screen(menus, "FEATS");
+        for (int id = 0; id < 40; id++)
+        {
+            var feat = Button(feats, "FEAT" + id, UIButton.ButtonType.FEATTOOLTIP, id);
+            Add<FEAT_BUTTON>(feat.gameObject, f => { f.ID = feat.ID; f.TITLE = f.INFO = "FEAT " + feat.ID; f.COLOR = (SaveSystem.COLOR_PREF)(feat.ID % 3); });
+            Button(feat.transform, "REWARD_COLOR" + id, UIButton.ButtonType.REWARD_COLOR, id);
+            Button(feat.transform, "REWARD_MENU" + id, UIButton.ButtonType.REWARD_MENU, id);
+        }
+        Add<FEAT_WINDOW>(feats.gameObject);
     }
 
     // A save slot: its LOAD button with the slot's delete button as child 0, then its four icons.

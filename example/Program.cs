@@ -1,5 +1,5 @@
 // The start: boots the game as its first scene would and plays it from commands typed on standard input,
-// one a line. It prints what the game logs and shows, and each change of GameMaster's state.
+// one a line. It prints what the game logs and shows, each change of GameMaster's state and of the mixer's volumes.
 using System;
 using UnityEngine;
 using UnityEngine.InputSystem;
@@ -58,10 +58,17 @@ public static class Program
         {
             var before = GameMaster.GM ? GameMaster.GM.GAMESTATE : default;
             bool asking = GameMaster.GM && GameMaster.GM.UI.YesNo.activeSelf;
+            string text = GameMaster.GM ? GameMaster.GM.UI.Text.text : "";
             Engine.Step();
             if (!GameMaster.GM) continue;
             if (!asking && GameMaster.GM.UI.YesNo.activeSelf) Console.WriteLine("[UI] question: " + GameMaster.GM.UI.Text.text.Replace('\n', '*'));
+            else if (GameMaster.GM.UI.Text.text != text && GameMaster.GM.UI.Text.text != "") Console.WriteLine("[UI] text: " + GameMaster.GM.UI.Text.text.Replace('\n', '*'));
             if (GameMaster.GM.GAMESTATE != before) Console.WriteLine("[STATE] " + GameMaster.GM.GAMESTATE);
         }
+        // The mixer's volumes once the command's frames have run, when they changed (full volume at first).
+        if (!GameMaster.GM || !GameMaster.GM.Mixer.GetFloat("SFX", out var sfx) || !GameMaster.GM.Mixer.GetFloat("OST", out var ost)) return;
+        string now = "SFX " + sfx + " dB, MUSIC " + ost + " dB";
+        if (now != mixer) Console.WriteLine("[MIXER] " + (mixer = now));
     }
+    static string mixer = "SFX 0 dB, MUSIC 0 dB";
 }

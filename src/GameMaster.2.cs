@@ -301,6 +301,7 @@ public partial class GameMaster : MonoBehaviour
             case STATE.DIALOGUE: if (!Up) { UI.BButton(Up); } break;
             case STATE.CUTSCENE: if (!Up) { UI.BButton(Up); } break;
             case STATE.UI: if (!Up) { UI.BButton(Up); } break;
+            case STATE.OPENER_UI: if (!Up) { UI.BButton(Up); } break;
             case STATE.RANKED: GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED); break;
         }
     }
@@ -312,6 +313,7 @@ public partial class GameMaster : MonoBehaviour
             case STATE.DIALOGUE: UI.XButton(Up); break;
             case STATE.CUTSCENE: UI.XButton(Up); break;
             case STATE.UI: UI.XButton(Up); break;
+            case STATE.OPENER_UI: UI.XButton(Up); break;
             case STATE.RANKED: GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED); break;
         }
     }
@@ -323,6 +325,7 @@ public partial class GameMaster : MonoBehaviour
             case STATE.DIALOGUE: UI.YButton(Up); break;
             case STATE.CUTSCENE: UI.YButton(Up); break;
             case STATE.UI: UI.YButton(Up); break;
+            case STATE.OPENER_UI: UI.YButton(Up); break;
             case STATE.RANKED: GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED); break;
         }
     }

@@ -512,6 +512,8 @@ public class UIButton : MonoBehaviour
                 break;
             case ButtonType.MODE_SELECT:
                 GameMaster.GM.UI.CLEAR_TEXT();
+                // The picked mode starts its game: the menu takes no more presses.
+                UN = UI.UISTATE.LOCKED;
                 if(ID == 0)
                 {
                     switch(GameMaster.GM.GMODE)

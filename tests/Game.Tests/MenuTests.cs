@@ -22,6 +22,11 @@ public class MenuTests : Play
         Assert.Equal("TEXT SPEED 4", GM.UI.Text.text);
         Tap(Key.V); Tap(Key.V); A();                            // camera up
         Until(() => GM.Save.PlayerOptions.CAM == SaveSystem.CAMERA_SETTING.TILE1, 30, "camera 1");
+        Tap(Key.V); Tap(Key.V); Tap(Key.V); A();                // sound effects down
+        Until(() => GM.Save.PlayerOptions.SFX == -10, 30, "sound effects -10 dB");
+        Assert.True(GM.Mixer.GetFloat("SFX", out float sfx) && sfx == -10);   // applied at once
+        Tap(Key.V); Tap(Key.V); A();                            // music down
+        Until(() => GM.Save.PlayerOptions.OST == -10, 30, "music -10 dB");
         Frames(10);
         Assert.True(File.Exists(Path.Combine(SaveFolder, "GO.syr")));
         Assert.Empty(Debug.Exceptions);
@@ -29,6 +34,8 @@ public class MenuTests : Play
         GM = Boot.Start();                                      // the same save folder
         Assert.Equal(4, GM.Save.PlayerOptions.TXT);
         Assert.Equal(SaveSystem.CAMERA_SETTING.TILE1, GM.Save.PlayerOptions.CAM);
+        ToMainMenu();                                           // the mixer is set at boot
+        Assert.True(GM.Mixer.GetFloat("SFX", out sfx) && sfx == -10 && GM.Mixer.GetFloat("OST", out float ost) && ost == -10);
     }
 
     [Fact]
@@ -81,7 +88,7 @@ public class MenuTests : Play
         ToMainMenu();
         Assert.Same(Button(UI.MenuScreen.MAIN, 0), GM.UI.SelectedButton);
         Tap(Key.C);                                             // X from the first: the last
-        Assert.Same(Button(UI.MenuScreen.MAIN, 3), GM.UI.SelectedButton);
+        Assert.Same(Button(UI.MenuScreen.MAIN, 4), GM.UI.SelectedButton);
         Tap(Key.V);                                             // Y from the last: the first
         Assert.Same(Button(UI.MenuScreen.MAIN, 0), GM.UI.SelectedButton);
         Tap(Key.X);                                             // B on the main menu stays

@@ -78,6 +78,14 @@ public class SaveTests : Play
         Assert.Equal(SaveSystem.ACHIEVEMENT.COMPLETED, GM.Save.OverallData.ACHIEVEMENTS[3]);
         arcadeLock = GM.UI.transform.GetChild(0).GetChild(1).GetChild(1).GetChild(1).GetChild(0);
         Assert.False(arcadeLock.gameObject.activeSelf);         // achievement 3 opens the arcade
+        Tap(Key.C); Tap(Key.C); A();                            // FEATS
+        Until(() => GM.UI.ActiveScreen == UI.MenuScreen.FEATS, 60, "feats");
+        for (int i = 0; i < 9; i++) Tap(Key.V);                 // feat 3: each feat is followed by its two rewards
+        A();
+        Until(() => GM.UI.Text.text == "FEAT 3\nCOMPLETE", 30, "feat 3 complete");
+        Tap(Key.V); Tap(Key.V); A();                            // its backdrop reward
+        var backdrop = GM.UI.transform.GetChild(0).GetChild(1).GetChild(6).GetComponent<SpriteRenderer>();
+        Until(() => backdrop.sprite == GM.UI.SelectedButton.GetComponentInParent<FEAT_BUTTON>().BACKDROP, 30, "backdrop");
         File.Delete(file);
         GM.GrantAchievement(3);                                 // again: no popup, nothing written
         Assert.DoesNotContain("UNLOCK", GM.UI.HUD_ANIMATORS[2].Triggers);
@@ -115,6 +123,10 @@ public class SaveTests : Play
         save.ADDCOINS(-4);
         Assert.Equal(21, save.Data.COINS);
         Assert.Equal(25, save.ARCADE.COINS);
+
+        A(); Frames(10); Tap(Key.V); A(); Frames(60);           // the story, then a second pick is not taken
+        Assert.Equal(SaveSystem.MODE.NORMAL, save.Data.ACTIVE_MODE);
+        Assert.Equal(GameMaster.GAME_MODE.ADVENTURE, GM.GMODE);
         Assert.Empty(Debug.Exceptions);
     }
 }

@@ -138,29 +138,31 @@ public class TownTests : Play
     [Fact]
     public void AShopItemIsRefusedWithTooFewCoinsAndBoughtWithEnough()
     {
-        NewAdventure();
-        var stall = Boot.Part("STALL", Interactable.Int.ITEM, new Vector2(At.x, -120), new Vector2(16, 32));
-        var item = Boot.Add<ShopItem>(stall, s => { s.Slot = ShopItem.Item.BANDAGE; s.SELLER = ShopItem.MERCHANT.ELINORE; });
-        stall.SetActive(true);
-        GM.Save.ADDCOINS(50);
+        ToTown();
+        Walk(Key.UpArrow, () => At.y >= Entry.y + 75);
+        A();                                                         // the level's door
+        Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME && GM.LEVEL != null, 400, "level");
+        var stall = UnityEngine.Object.FindObjectOfType<ShopItem>().gameObject;   // Elinore's, by the level's start
+        Walk(Key.RightArrow, () => At.x > stall.transform.position.x - 8);
         Up();
         Assert.Equal("ELINORE", Speaker);
         ReadToQuestion();
-        Assert.Equal("PURCHASE A\nBANDAGE?", GM.UI.Text.text);
-        A();                                                         // YES, with 50 of 80 coins
+        Assert.Equal("PURCHASE A CURSED\nSKULL?", GM.UI.Text.text);
+        A();                                                         // YES, with no coin for the 1 it costs
         A();
         Assert.StartsWith("WELL THIS IS TRAGIC.", Line);
         ReadChat();
-        Assert.Equal(50, GM.Save.Data.COINS);
+        Assert.Equal(0, GM.Save.Data.COINS);
         Assert.Equal(PlayerCharacter.POCKET_ITEM.NULL, GM.PC.POCKET);
 
-        GM.Save.ADDCOINS(50);
+        Walk(Key.RightArrow, () => GM.Save.Data.COINS == 2);         // the level's coins, and back
+        Walk(Key.LeftArrow, () => At.x < stall.transform.position.x + 8);
         Until(() => stall.GetComponent<BoxCollider2D>().enabled, 120, "stall's cooldown");
         Up();
         ReadToQuestion();
         A();
-        Assert.Equal(20, GM.Save.Data.COINS);
-        Assert.Equal(PlayerCharacter.POCKET_ITEM.BANDAGE, GM.PC.POCKET);
+        Assert.Equal(1, GM.Save.Data.COINS);
+        Assert.Equal(PlayerCharacter.POCKET_ITEM.SKULLED, GM.PC.POCKET);
         Assert.Contains(GM.BGM.GetComponents<AudioSource>(), a => a.clip == GM.BGM.TUNES[45]);
         Assert.False(stall.GetComponent<Interactable>().enabled);
         ReadChat();
@@ -277,6 +279,11 @@ public class TownTests : Play
         Until(() => GM.CG.CG_COLOR_STATUS == COLOR_CONTROL.CHANGING.OFF, 60, "second faded in");
         Assert.Equal(Color.white, art.color);
 
+        Tap(Key.Enter);                                                    // skip? no: the opener goes on
+        Until(() => GM.GAMESTATE == GameMaster.STATE.OPENER_UI, 60, "skip question");
+        Tap(Key.V); A();
+        Assert.Equal(GameMaster.STATE.OPENER_CUTSCENE, GM.GAMESTATE);
+        Assert.Equal(1f, Time.timeScale);
         Tap(Key.Enter);                                                    // skip the rest
         Until(() => GM.GAMESTATE == GameMaster.STATE.OPENER_UI, 60, "skip question");
         A();
