@@ -2,12 +2,13 @@
 // walls, floors and the parts that the game's own scripts look for. Positions follow the game's code
 // (the player stands 24 units above the floor it is snapped to; the overworld entry is (-272, 144)).
 using System;
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public static partial class Boot
 {
-    public const int OVERWORLD = 2, FIRST_LEVEL = 3, HOUSE = 49;
+    public const int OVERWORLD = 2, FIRST_LEVEL = 3, BONNIE_LEVEL = 22, HOUSE = 49;
     public static readonly Vector2 OverworldEntry = new Vector2(-272, 144);
 
     static void RegisterScenes()
@@ -18,6 +19,7 @@ public static partial class Boot
         SceneManager.Builders[OVERWORLD] = Overworld;
         SceneManager.Builders[HOUSE] = House;
         for (int i = FIRST_LEVEL; i < HOUSE; i++) { int id = i; SceneManager.Builders[i] = () => Level(id); }
+        SceneManager.Builders[BONNIE_LEVEL] = BonnieLevel;
     }
 
     static void RegisterPrefabs()
@@ -90,7 +92,7 @@ public static partial class Boot
     }
 
     // The town map, seen from above: walls around the entry, a villager to the left, the house's door
-    // below and a level's door above.
+    // below, a level's door above and Bonnie's level's slot to the right.
     static void Overworld()
     {
         var e = OverworldEntry;
@@ -100,12 +102,23 @@ public static partial class Boot
         var door = Part("LEVEL_DOOR", Interactable.Int.LEVEL_DOOR, e + new Vector2(0, 64), new Vector2(32, 16));
         Add<LEVEL_DOOR>(door, d => { d.SCENE = FIRST_LEVEL; d.POSITION = Vector2.zero; });
         door.SetActive(true);
+        var house = Make("HOUSE", null);
+        Add<BUILDING>(house, b => { b.SCENE = HOUSE; b.LOAD_STATE = GameMaster.STATE.INGAME; });
+        var houseDoor = Part("DOOR", Interactable.Int.DOOR, e + new Vector2(0, -64), new Vector2(32, 16));
+        houseDoor.transform.SetParent(house.transform);
+        houseDoor.SetActive(true);
+        var slot = Part("LEVEL_SLOT", Interactable.Int.LEVELSLOT, e + new Vector2(24, 0), new Vector2(16, 32));
+        Built<LevelSlot>(slot, s => { s.SCENE = BONNIE_LEVEL; s.TITLE = "BONNIE"; });
     }
 
     // The bedroom where the opener ends: a floor, and a door out to the town; by the door the mailbox,
     // by the west wall the library's lost book that turned up in the house (LIBRARIAN's slot 14).
+    // Its LEVEL puts the player in from the town's door and keeps the opener's tune on.
     static void House()
     {
+        var start = Make("START", null).transform;
+        start.position = new Vector2(88, -112);
+        Add<LEVELCONTROL>(Make("LEVEL", null), l => { l.START = start; l.TUNE = 31; });
         Box("FLOOR", "WALL", new Vector2(0, -144), new Vector2(256, 16));
         Box("WALL_W", "WALL", new Vector2(-112, -96), new Vector2(16, 96));
         Box("WALL_E", "WALL", new Vector2(128, -96), new Vector2(16, 96));
@@ -176,8 +189,36 @@ public static partial class Boot
         Add<AudioSource>(level);
         Add<LEVELCONTROL>(level, l =>
         {
-            l.ID = scene - 3; l.START = start; l.FIRST_CHECKPOINT = first; l.SPEED_TIME = 60; l.WINSTON = winston.GetComponent<Interactable>();
+            l.ID = scene - 3; l.TUNE = 3; l.START = start; l.FIRST_CHECKPOINT = first; l.SPEED_TIME = 60; l.WINSTON = winston.GetComponent<Interactable>();
         });
+        level.SetActive(true);
+    }
+
+    // Bonnie's level: one room; from the start, a skull barrier of her shield, then Bonnie, whom UP starts
+    // the fight with (her intro puts the player at the room's left, her 104 right of its middle). The room
+    // is built after her, as UP talks to the first part it finds.
+    static void BonnieLevel()
+    {
+        Box("FLOOR", "WALL", new Vector2(0, -16), new Vector2(512, 32));
+        Box("WALL_W", "WALL", new Vector2(-200, 104), new Vector2(16, 240));
+        Box("WALL_E", "WALL", new Vector2(200, 104), new Vector2(16, 240));
+        var start = Make("START", null).transform;
+        start.position = new Vector2(-160, 24);
+        var first = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-160, 16), new Vector2(16, 32)));
+        var barrier = Built<Hazard>(Part("SKULL_BARRIER", Interactable.Int.SKULL_BARRIER, new Vector2(-120, 24), new Vector2(16, 48)));
+        var bonnie = Part("BONNIE", Interactable.Int.NPC, new Vector2(-60, 16), new Vector2(16, 32));
+        bonnie.AddComponent<NPC>().Name = NPC.NPCName.NECROBUN;
+        Add<BONNIE>(bonnie, b => b.POS_STATE = BONNIE.STATUS.BOSS);
+        Built<BONNIE_BOSS>(bonnie, b => { b.HP = 3; b.SHIELD = new List<Interactable> { barrier.GetComponent<Interactable>() }; });
+        var room = Part("ROOM", Interactable.Int.ROOM, new Vector2(0, 64), new Vector2(16, 16));
+        room.transform.localScale = new Vector3(24, 14, 1);
+        var obs = Make("ROOM_OBS", null);
+        obs.SetActive(false);
+        Built<Room>(room, r => r.ROOM_Obs = obs);
+        var level = Make("LEVEL", null);
+        level.SetActive(false);
+        Add<AudioSource>(level);
+        Add<LEVELCONTROL>(level, l => { l.ID = BONNIE_LEVEL - 3; l.TUNE = 4; l.START = start; l.FIRST_CHECKPOINT = first; });
         level.SetActive(true);
     }
 

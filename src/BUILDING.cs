@@ -9,16 +9,18 @@ public class BUILDING : MonoBehaviour
 {
     public int SCENE;
     public Vector2 ENTRY;
+    public GameMaster.STATE LOAD_STATE = GameMaster.STATE.OVERWORLD;
     public int WORLD_SCENE;
     public Vector2 WORLD_ENTRY;
+    public GameMaster.STATE WORLD_LOAD_STATE = GameMaster.STATE.OVERWORLD;
 
     public void DOOR()
     {
-        GameMaster.GM.ZoneLoad(SCENE, ENTRY, GameMaster.STATE.OVERWORLD);
+        GameMaster.GM.ZoneLoad(SCENE, ENTRY, LOAD_STATE);
     }
 
     public void OVERWORLD_DOOR()
     {
-        GameMaster.GM.ZoneLoad(WORLD_SCENE, WORLD_ENTRY, GameMaster.STATE.OVERWORLD);
+        GameMaster.GM.ZoneLoad(WORLD_SCENE, WORLD_ENTRY, WORLD_LOAD_STATE);
     }
 }

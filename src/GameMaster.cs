@@ -822,6 +822,7 @@ public partial class GameMaster : MonoBehaviour
                     PC.Ball.FORCE_RETURN();
                     PC.FORCED_ROOM_CHECK(false);
                     PC.GO_LEVEL();
+                    if (!ARCADE_CHECK()) { UI.ACTIVITY = global::UI.GAME_ACTIVITY.ADVENTURE; }
                     MainCamera.FORCE_BOUNDS(GM.PC.CAM_TAR);
                     PC.CutsceneLock(false);
                     GM.LoadSFX(20);

@@ -7,6 +7,7 @@ using UnityEngine;
 public class LEVELCONTROL : MonoBehaviour
 {
     public int ID;
+    public int TUNE;           // the level's music, started when it loads
     public Transform START;
     public CheckPoint FIRST_CHECKPOINT;
     public CheckPoint CurrentCheckpoint;
@@ -34,6 +35,7 @@ public class LEVELCONTROL : MonoBehaviour
 
     void Start()
     {
+        GameMaster.GM.BGM.PlayTune(TUNE);
         START_COINS = GameMaster.GM.Save.Data.COINS;
         TARGETS = FindObjectsOfType<TARGET>();
         if (WINSTON) { WINSTON.WINSTON_HIDE(); }

@@ -774,6 +774,7 @@ public partial class PlayerCharacter : MonoBehaviour
     public void GoOverworld()
     {
         PSTATUS = STATUS.OVERWORLD;
+        Grounded = true;
 
         if (Key != null)
         {

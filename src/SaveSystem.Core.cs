@@ -28,7 +28,7 @@ public class SaveSystem : MonoBehaviour
     [Serializable]
     public class LEVEL
     {
-        // default is LOCKED: LevelSlot and SAVE_BUTTON tell it apart from INCOMPLETE
+        // default is LOCKED: SAVE_BUTTON tells it apart from INCOMPLETE
         public enum STATE { LOCKED, INCOMPLETE, UNLOCKED, COMPLETE }
         public STATE COMPLETIONSTATE;
         public COLLECTABLE SPEED_MEDAL, TARGET_MEDAL, LONGSHOT_MEDAL, FIRSTROSE, SECONDROSE, THIRDROSE;

@@ -8,7 +8,8 @@ namespace UnityEngine
 {
     public partial struct LayerMask
     {
-        static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI" };
+        // The project's layer list puts PLAYERTRIGGERS at 13, a number the game's code uses (BONNIE).
+        static readonly List<string> names = new List<string> { "Default", "TransparentFX", "Ignore Raycast", null, "Water", "UI", null, null, null, null, null, null, null, "PLAYERTRIGGERS" };
         public int value;
         public static implicit operator int(LayerMask m) => m.value;
         public static implicit operator LayerMask(int v) => new LayerMask { value = v };

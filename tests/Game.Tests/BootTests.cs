@@ -23,6 +23,10 @@ public class BootTests : Play
         Tap(Key.UpArrow);                                       // the house's door
         Until(() => GM.GAMESTATE == GameMaster.STATE.OVERWORLD, 300, "overworld");
         Assert.Equal(Boot.OverworldEntry, (Vector2)GM.PC.transform.position);
+        Hold(Key.DownArrow, 36);
+        A();                                                    // the town's door back into the house
+        Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME, 300, "house");
+        Assert.Equal(PlayerCharacter.STATUS.NORMAL, GM.PC.PSTATUS);
         Assert.Empty(Debug.Exceptions);
     }
 }

@@ -94,6 +94,8 @@ public class LevelTests : Play
         Assert.Equal(0, GM.LevelID);
         Assert.Equal(0, Level.ID);
         Assert.Equal(Boot.LevelStart, (Vector2)PC.transform.position);
+        Assert.Equal(UI.GAME_ACTIVITY.ADVENTURE, GM.UI.ACTIVITY);   // pause's EXIT goes back to the map
+        Assert.Equal(Level.TUNE, GM.BGM.CURRENT);
         var level = Level;
         var first = level.FIRST_CHECKPOINT;
         Assert.Same(first, level.CurrentCheckpoint);
@@ -134,6 +136,9 @@ public class LevelTests : Play
         Assert.Equal(SaveSystem.COLLECTABLE.COLLECTED, saved.SPEED_MEDAL);
         Assert.Equal(SaveSystem.COLLECTABLE.COLLECTED, saved.LONGSHOT_MEDAL);
         Assert.NotEqual(SaveSystem.COLLECTABLE.COLLECTED, saved.TARGET_MEDAL);   // the level has no targets
+        PC.transform.position = Boot.OverworldEntry + new Vector2(24, 20);     // on the map's slot to a level still LOCKED
+        A();
+        Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME && Level.ID == Boot.BONNIE_LEVEL - 3, 400, "the slot's level");
         Assert.Empty(Debug.Exceptions);
     }
 
@@ -153,6 +158,13 @@ public class LevelTests : Play
         Until(() => !enemy.gameObject.activeSelf, 60, "second hit");
         Assert.Equal(0, enemy.HP);
         Assert.False(enemy.GetComponent<Collider2D>().enabled);
+        var barrier = Built(Boot.Part("SKULL_BARRIER", Interactable.Int.SKULL_BARRIER, new Vector2(-176, 16), new Vector2(16, 32)));
+        Tap(Key.V);
+        Until(() => PC.Ball.STATUS == JesterBall.STATE.IDLE, 120, "ball back");
+        Tap(Key.RightArrow);
+        Throw();
+        Until(() => !barrier.GetComponent<Collider2D>().enabled, 60, "barrier down");
+        Assert.Equal(MotherBrain.DIRECTION.LEFT, PC.Ball.DIR);   // reflected
         Assert.Empty(Debug.Exceptions);
     }
 
@@ -270,6 +282,7 @@ public class LevelTests : Play
     {
         EnterLevel();
         var enemy = RoomEnemy;
+        enemy.gameObject.layer = 13;                           // the layer BONNIE moves to when her fight starts
         Keyboard.current[Key.LeftArrow].Press();
         Until(() => PC.HP == 2, 120, "touch");
         Keyboard.current[Key.LeftArrow].Release();

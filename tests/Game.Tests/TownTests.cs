@@ -132,6 +132,9 @@ public class TownTests : Play
         A();                                                         // slot 1 continues
         Until(() => GM.GAMESTATE == GameMaster.STATE.OVERWORLD, 300, "overworld");
         Assert.Equal(SaveSystem.Quest.STAGE1, GM.Save.Data.Quests[15]);
+        Walk(Key.LeftArrow, () => At.x < Entry.x - 28);
+        A();                                                         // the loaded player talks too
+        Assert.Equal(GameMaster.STATE.DIALOGUE, GM.GAMESTATE);
         Assert.Empty(Debug.Exceptions);
     }
 
