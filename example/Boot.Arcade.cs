@@ -1,15 +1,17 @@
 // The arcade's scene content: the actors of Bonnie's intro (GameMaster.GAME_START); the intro's spot in the first
 // stage (scene 3: GAME_START and ARCADE_RESET_TIME put the player at (-1416, -844)) with the skip cannon; scene 82,
 // which Arcade_Next and the skip load, and whose door sends the player on to the stage that Save.ARCADE.LEVEL_ID
-// selects (scene 3 + LEVEL_ID). Also EMA's dodgeball court, built into the scene in play.
+// selects (scene 3 + LEVEL_ID); the last stage (scene 3 + ARCADE_LAST), where Beakston waits and whose fall
+// ends the run (ARCADE_COMPLETE puts the player at (-184, -240) of scene 82). Also EMA's dodgeball court,
+// built into the scene in play.
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
 public static partial class Boot
 {
-    public const int ARCADE_STAGES = 82;
-    public static readonly Vector2 ArcadeIntro = new Vector2(-1416, -844), ArcadeStageDoor = new Vector2(-7, -16);
+    public const int ARCADE_STAGES = 82, ARCADE_LAST = 5;
+    public static readonly Vector2 ArcadeIntro = new Vector2(-1416, -844), ArcadeStageDoor = new Vector2(-7, -16), ArcadeEnd = new Vector2(-184, -240);
 
     /// <summary>Registers the arcade's prefabs and scenes.</summary>
     static void Arcade()
@@ -23,6 +25,8 @@ public static partial class Boot
         Resources.Register("CUTSCENE/FLOWERS", flowers);
         var stage = SceneManager.Builders[FIRST_LEVEL];
         SceneManager.Builders[FIRST_LEVEL] = () => { stage(); ArcadeIntroRoom(); };
+        var last = SceneManager.Builders[FIRST_LEVEL + ARCADE_LAST];
+        SceneManager.Builders[FIRST_LEVEL + ARCADE_LAST] = () => { last(); Beakston(); };
         SceneManager.Builders[ARCADE_STAGES] = ArcadeStages;
     }
 
@@ -44,10 +48,22 @@ public static partial class Boot
         room.SetActive(true);
     }
 
-    // The arcade's stage door, under the spot where Arcade_Next puts the player: her room check walks her in.
+    // Bonnie's bird above the last stage's start (the ball thrown up hits it), 3 HP.
+    static void Beakston()
+    {
+        var bird = Box("BEAKSTON", "PLAYERTRIGGERS", LevelStart + new Vector2(0, 96), new Vector2(32, 32), "ENEMY");
+        bird.SetActive(false);
+        Add<SpriteRenderer>(bird); Add<Animator>(bird);
+        Add<BEAKSTON>(bird, b => b.HP = 3);
+        bird.SetActive(true);
+    }
+
+    // The arcade's stage door, under the spot where Arcade_Next puts the player: her room check walks her in;
+    // a floor where the run's ending leaves her.
     static void ArcadeStages()
     {
         Box("FLOOR", "WALL", ArcadeStageDoor + new Vector2(0, -40), new Vector2(64, 32));
+        Box("END_FLOOR", "WALL", ArcadeEnd + new Vector2(0, -40), new Vector2(64, 32));
         var door = Part("STAGE_DOOR", Interactable.Int.LEVEL_TRANSITION, ArcadeStageDoor + new Vector2(0, -20), new Vector2(16, 16));
         Add<LEVEL_DOOR>(door, d => d.SCENE = FIRST_LEVEL + GameMaster.GM.Save.ARCADE.LEVEL_ID);
         door.SetActive(true);
@@ -57,9 +73,17 @@ public static partial class Boot
 
     /// <summary>EMA's dodgeball court in the scene in play: floor, walls and room, two slanted blocks on the
     /// back wall (a ball thrown over the opponents is turned down, then along the floor into their backs), and
-    /// the three opponents (TANK, FLARE, WEB, each with its ball) of the DODGEBALL_GAME it returns.</summary>
+    /// the three opponents (TANK, FLARE, WEB, each with its ball) of the DODGEBALL_GAME it returns. The court's
+    /// scene is a level (a hit and a death read GameMaster.GM.LEVEL) whose checkpoint is where the game's end
+    /// puts the player, (-40, -32): a lost game ends there too, back as BELLE (PlayerCharacter.Revive).</summary>
     public static DODGEBALL_GAME DodgeballCourt()
     {
+        var rez = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-40, -48), new Vector2(16, 32)));
+        var level = Make("LEVEL", null);
+        level.SetActive(false);
+        Add<AudioSource>(level);
+        Add<LEVELCONTROL>(level, l => { l.START = rez.transform; l.FIRST_CHECKPOINT = rez; });
+        level.SetActive(true);
         float floor = CourtEntry.y - 24;
         Box("COURT_FLOOR", "WALL", new Vector2(1712, floor - 16), new Vector2(384, 32));
         Box("COURT_WALL_W", "WALL", new Vector2(1528, floor + 80), new Vector2(16, 160));
@@ -87,8 +111,9 @@ public static partial class Boot
             Add<SpriteRenderer>(player); Add<Animator>(player);
             Add<Enemy>(player, e => e.Type = Enemy.TYPE.DODGEBALL);
             var ball = Make(who + "_BALL", player.transform);
+            (ball.layer, ball.tag) = (player.layer, "HAZARD");      // what hurts the player's trigger box
             ball.AddComponent<BoxCollider2D>().size = new Vector2(12, 12);
-            Add<SpriteRenderer>(ball); Add<Animator>(ball);
+            Add<SpriteRenderer>(ball); Add<Animator>(ball); Add<Hazard>(ball);
             Add<DODGEBALL>(ball);
             game.ENEMY_TEAM.Add(Add<DODGEBALL_PLAYER>(player, p => { p.CHARACTER = who; p.GAME = game; }));
             player.SetActive(true);

@@ -90,13 +90,17 @@ public static partial class Boot
     }
 
     // The town map, seen from above: walls around the entry, a villager to the left, the house's door
-    // below and a level's door above.
+    // below and a level's door above; EMA below the entry, whose challenge (EMA.BULLIED) takes the player
+    // to her dodgeball court in this scene, and the ground where the game's end leaves the player.
     static void Overworld()
     {
         var e = OverworldEntry;
         Box("WALL_E", "WALL", e + new Vector2(48, -20), new Vector2(16, 96));
         Box("WALL_W", "WALL", e + new Vector2(-96, -20), new Vector2(16, 96));
         Villager<BETH>(NPC.NPCName.BETH, e + new Vector2(-40, 0));
+        Villager<EMA>(NPC.NPCName.EMA, e + new Vector2(0, -56));
+        DodgeballCourt();
+        Box("PARK", "WALL", new Vector2(-40, -72), new Vector2(64, 32));
         var door = Part("LEVEL_DOOR", Interactable.Int.LEVEL_DOOR, e + new Vector2(0, 64), new Vector2(32, 16));
         Add<LEVEL_DOOR>(door, d => { d.SCENE = FIRST_LEVEL; d.POSITION = Vector2.zero; });
         door.SetActive(true);

@@ -48,7 +48,9 @@ public static class Program
 
     static void Where()
     {
-        if (GameMaster.GM && GameMaster.GM.PC) Console.WriteLine("[PLAYER] at " + (Vector2)GameMaster.GM.PC.transform.position);
+        if (!GameMaster.GM || !GameMaster.GM.PC) return;
+        var (pc, cam) = (GameMaster.GM.PC, GameMaster.GM.MainCamera);
+        Console.WriteLine("[PLAYER] " + pc.ACTIVE_CHARACTER + " at " + (Vector2)pc.transform.position + ", HP " + pc.HP + "; camera " + cam.STATE + " at " + (Vector2)cam.transform.position);
     }
 
     // Steps the frame loop and reports each question asked and GameMaster's state as it changes.

@@ -160,6 +160,7 @@ public partial class GameMaster : MonoBehaviour
         PC.AnimBool("DEAD", false);
         PC.AnimTrigger("REVIVE");
         PC.FORCED_ROOM_CHECK(false);
+        MainCamera.STATESWAP(CameraControl.CAMERASTATE.FULLROOM);
         CUTSCENE(false);
         // The screen is uncovered last, once the player, HUD and animations are all reset.
         UI.ScreenTransition(false);

@@ -1,6 +1,6 @@
-// The arcade played from the main menu (lives, the next stage, game over) and EMA's dodgeball game played to its
-// end; then the rules they rest on: the skip cannon, ARCADE_CHECK over the modes with the run's timer, SaveSystem's
-// arcade counts and leaderboard, and the dodgeball's hits and its replay.
+// The arcade played from the main menu (lives, the next stage, game over, the last stage's boss ending the run) and
+// EMA's dodgeball game lost and played to its end; then the rules they rest on: the skip cannon, ARCADE_CHECK over
+// the modes with the run's timer, SaveSystem's arcade counts and leaderboard, and the dodgeball's hits and its replay.
 using UnityEngine;
 using UnityEngine.InputSystem;
 using UnityEngine.SceneManagement;
@@ -42,10 +42,10 @@ public class ArcadeTests : Play
         Keyboard.current[toward].Release();
     }
 
-    // What EMA's challenge (EMA.BULLIED) ends with: EMA on the court, facing the three.
-    DODGEBALL_GAME ToTheCourt()
+    // What EMA's challenge (EMA.BULLIED) ends with: EMA on the court (built unless given), facing the three.
+    DODGEBALL_GAME ToTheCourt(DODGEBALL_GAME game = null)
     {
-        var game = Boot.DodgeballCourt();
+        game = game ?? Boot.DodgeballCourt();
         GM.PC.transform.position = Boot.CourtEntry;
         GM.PC.GO_EMA(true);
         GM.PC.FORCED_ROOM_CHECK(false);
@@ -93,6 +93,7 @@ public class ArcadeTests : Play
         Assert.Equal((3, "3", 3), (GM.Save.ARCADE.LIVES, Hud(LIVES).text, GM.PC.HP));
         Assert.Equal((0, 0, Boot.FIRST_LEVEL), (GM.LevelID, GM.Save.ARCADE.LEVEL_ID, SceneManager.GetActiveScene().buildIndex));
         Assert.Equal(Boot.ArcadeIntro, (Vector2)GM.PC.transform.position);
+        Assert.Equal(CameraControl.CAMERASTATE.FULLROOM, GM.MainCamera.STATE);   // following her again, as after a respawn
         Assert.True(GM.Save.ARCADE.TIME < 0.1f, "a new run's time");
         Assert.Equal(UI.MenuScreen.CLOSE, GM.UI.ActiveScreen);
 
@@ -110,12 +111,16 @@ public class ArcadeTests : Play
     }
 
     [Fact]
-    public void EmasDodgeballIsWonByHittingAllThreeAndMovesYanasStoryOn()
+    public void EmasDodgeballIsLostUnderTheirThrowsAndWonByHittingAllThreeWhichMovesYanasStoryOn()
     {
         NewAdventure();
         GM.Save.Data.Quests[(int)SaveSystem.QUEST.YANA] = SaveSystem.Quest.STAGE1;   // EMA took up the challenge
         var game = ToTheCourt();
         Assert.Equal("EMA", Hud(CHARACTER).text);
+        // Standing in their throws: every hit costs HP; with none left the game is lost, back as BELLE where it ends.
+        Until(() => GM.PC.ACTIVE_CHARACTER == PlayerCharacter.CHARACTER.BELLE && GM.GAMESTATE == STATE.INGAME, 2400, "the game lost");
+        Assert.Equal((3, -40f, SaveSystem.Quest.STAGE1), (GM.PC.HP, GM.PC.transform.position.x, GM.Save.Data.Quests[(int)SaveSystem.QUEST.YANA]));
+        ToTheCourt(game);                                           // the challenge taken up again
 
         // Jumps, each with the ball thrown over the three to the back wall's slants: it comes back along the floor.
         for (int shot = 0; shot < 4 && game.gameObject.activeSelf; shot++)
@@ -141,7 +146,7 @@ public class ArcadeTests : Play
     }
 
     [Fact]
-    public void TheSkipCannonFiresTheRunFourStagesOnWithItsTimeCoinsAndBannersCleared()
+    public void TheSkipCannonFiresTheRunFourStagesOnWithItsTimeCoinsAndBannersClearedAndTheLastStagesBossEndsIt()
     {
         StartArcade();
         (GM.Save.ARCADE.TIME, GM.Save.ARCADE.COINS, GM.Save.ARCADE.BANNERS[2]) = (500, 7, true);
@@ -152,6 +157,17 @@ public class ArcadeTests : Play
         Assert.Equal(GM.LEVEL.START.position, GM.PC.transform.position);
         Assert.InRange(GM.Save.ARCADE.TIME, 0, 5);
         Assert.Equal((0, false, 3), (GM.Save.ARCADE.COINS, GM.Save.ARCADE.BANNERS[2], GM.Save.ARCADE.LIVES));
+
+        (GM.Save.ARCADE.SCORE, GM.Save.Data.CUTSCENE[7]) = (1234, SaveSystem.Quest.QUESTCOMPLETE);   // Beakston's intro seen
+        Throw(Key.RightArrow);                                      // the pot: on to the last stage
+        Until(() => GM.LevelID == Boot.ARCADE_LAST && GM.GAMESTATE == STATE.INGAME, 900, "the last stage");
+        var bird = Object.FindObjectOfType<BEAKSTON>();
+        for (int hit = 0; hit < 3; hit++) { bird.TAKE_DAMAGE(); Frames(70); }
+        Until(() => GM.UI.Typer != UI.TyperState.IDLE, 900, "the ending's story");
+        ReadChat();
+        Until(() => GM.GAMESTATE == STATE.INGAME, 600, "the run over");
+        Assert.Equal(1234, GM.Save.OverallData.BELLE_LEADERBOARD[0]);
+        Assert.Equal(Boot.ArcadeEnd, (Vector2)GM.PC.transform.position);
         Assert.Empty(Debug.Exceptions);
     }
 
