@@ -113,13 +113,22 @@ public static partial class Boot
     }
 
     // The bedroom where the opener ends: a floor, and a door out to the town; by the door the mailbox,
-    // by the west wall the library's lost book that turned up in the house (LIBRARIAN's slot 14).
-    // Its LEVEL puts the player in from the town's door and keeps the opener's tune on.
+    // by the west wall the library's lost book that turned up in the house (LIBRARIAN's slot 14); EMA, whose
+    // challenge (EMA.BULLIED) takes the player to her dodgeball court in this scene.
+    // Its LEVEL puts the player in from the town's door, keeps the opener's tune on, and respawns her at a
+    // checkpoint by the court.
     static void House()
     {
         var start = Make("START", null).transform;
         start.position = new Vector2(88, -112);
-        Add<LEVELCONTROL>(Make("LEVEL", null), l => { l.START = start; l.TUNE = 31; });
+        DodgeballCourt();
+        // Where the dodgeball game's end puts the player, (-40, -32): a lost game ends there too, back as BELLE.
+        var rez = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-40, -48), new Vector2(16, 32)));
+        var level = Make("LEVEL", null);
+        level.SetActive(false);
+        Add<LEVELCONTROL>(level, l => { l.START = start; l.TUNE = 31; l.FIRST_CHECKPOINT = rez; });
+        level.SetActive(true);
+        Villager<EMA>(NPC.NPCName.EMA, new Vector2(-40, -120));
         Box("FLOOR", "WALL", new Vector2(0, -144), new Vector2(256, 16));
         Box("WALL_W", "WALL", new Vector2(-112, -96), new Vector2(16, 96));
         Box("WALL_E", "WALL", new Vector2(128, -96), new Vector2(16, 96));
