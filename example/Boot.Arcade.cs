@@ -30,10 +30,12 @@ public static partial class Boot
         SceneManager.Builders[ARCADE_STAGES] = ArcadeStages;
     }
 
-    // Where the intro plays: a floor, a room, deadly spikes to the right and the skip cannon to the left.
+    // Where the intro plays: a floor, a room, deadly spikes to the right, the skip cannon to the left and past it
+    // the Prizemaster's well (the run's lives for points).
     static void ArcadeIntroRoom()
     {
         var at = ArcadeIntro;
+        Built<ShopItem>(Part("WELL", Interactable.Int.ITEM, at + new Vector2(-96, -8), new Vector2(16, 32)), s => s.Slot = ShopItem.Item.WELL);
         var cannon = Part("SKIP_CANNON", Interactable.Int.SKIP_CANNON, at + new Vector2(-48, -8), new Vector2(16, 32));
         Add<SKIP_CANNON>(cannon);
         cannon.SetActive(true);
