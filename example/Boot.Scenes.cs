@@ -124,10 +124,7 @@ public static partial class Boot
         DodgeballCourt();
         // Where the dodgeball game's end puts the player, (-40, -32): a lost game ends there too, back as BELLE.
         var rez = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-40, -48), new Vector2(16, 32)));
-        var level = Make("LEVEL", null);
-        level.SetActive(false);
-        Add<LEVELCONTROL>(level, l => { l.START = start; l.TUNE = 31; l.FIRST_CHECKPOINT = rez; });
-        level.SetActive(true);
+        LevelControl(l => { l.START = start; l.TUNE = 31; l.FIRST_CHECKPOINT = rez; });
         Villager<EMA>(NPC.NPCName.EMA, new Vector2(-40, -120));
         Box("FLOOR", "WALL", new Vector2(0, -144), new Vector2(256, 16));
         Box("WALL_W", "WALL", new Vector2(-112, -96), new Vector2(16, 96));
@@ -196,14 +193,10 @@ public static partial class Boot
         var room = Part("ROOM", Interactable.Int.ROOM, new Vector2(0, 96), new Vector2(16, 16));
         room.transform.localScale = new Vector3(40, 14, 1);
         Built<Room>(room, r => r.ROOM_Obs = obs);
-        var level = Make("LEVEL", null);
-        level.SetActive(false);
-        Add<AudioSource>(level);
-        Add<LEVELCONTROL>(level, l =>
+        LevelControl(l =>
         {
             l.ID = scene - 3; l.TUNE = 3; l.START = start; l.FIRST_CHECKPOINT = first; l.SPEED_TIME = 60; l.WINSTON = winston.GetComponent<Interactable>();
         });
-        level.SetActive(true);
     }
 
     // Bonnie's level: one room; from the start, a skull barrier of her shield, then Bonnie, whom UP starts
@@ -227,11 +220,16 @@ public static partial class Boot
         var obs = Make("ROOM_OBS", null);
         obs.SetActive(false);
         Built<Room>(room, r => r.ROOM_Obs = obs);
+        LevelControl(l => { l.ID = BONNIE_LEVEL - 3; l.TUNE = 4; l.START = start; l.FIRST_CHECKPOINT = first; });
+    }
+
+    // The scene's LEVEL, with its sound, set before it wakes (its Awake reads the first checkpoint).
+    static LEVELCONTROL LevelControl(Action<LEVELCONTROL> set)
+    {
         var level = Make("LEVEL", null);
         level.SetActive(false);
         Add<AudioSource>(level);
-        Add<LEVELCONTROL>(level, l => { l.ID = BONNIE_LEVEL - 3; l.TUNE = 4; l.START = start; l.FIRST_CHECKPOINT = first; });
-        level.SetActive(true);
+        return Built(level, set);
     }
 
     // Adds the part's script and wakes the part.

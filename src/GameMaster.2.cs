@@ -300,8 +300,8 @@ public partial class GameMaster : MonoBehaviour
             case STATE.INGAME: PC.BButton(Up); break;
             case STATE.DIALOGUE: if (!Up) { UI.BButton(Up); } break;
             case STATE.CUTSCENE: if (!Up) { UI.BButton(Up); } break;
+            case STATE.OPENER_UI:
             case STATE.UI: if (!Up) { UI.BButton(Up); } break;
-            case STATE.OPENER_UI: if (!Up) { UI.BButton(Up); } break;
             case STATE.RANKED: GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED); break;
         }
     }
@@ -312,8 +312,8 @@ public partial class GameMaster : MonoBehaviour
             case STATE.INGAME: PC.XButton(Up); break;
             case STATE.DIALOGUE: UI.XButton(Up); break;
             case STATE.CUTSCENE: UI.XButton(Up); break;
+            case STATE.OPENER_UI:
             case STATE.UI: UI.XButton(Up); break;
-            case STATE.OPENER_UI: UI.XButton(Up); break;
             case STATE.RANKED: GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED); break;
         }
     }
@@ -324,8 +324,8 @@ public partial class GameMaster : MonoBehaviour
             case STATE.INGAME: PC.YButton(Up); break;
             case STATE.DIALOGUE: UI.YButton(Up); break;
             case STATE.CUTSCENE: UI.YButton(Up); break;
+            case STATE.OPENER_UI:
             case STATE.UI: UI.YButton(Up); break;
-            case STATE.OPENER_UI: UI.YButton(Up); break;
             case STATE.RANKED: GM.GAME_STATE_CHANGE(GameMaster.STATE.LOCKED); break;
         }
     }

@@ -133,8 +133,8 @@ public class Interactable : MonoBehaviour
 			// it starts rising.
 			case Int.BUBBLE: CDTIME = 42;STATE = STATUS.ACTIVE;transform.position += Vector3.up * 8;ANIM = GetComponent<Animator>();
 				COLL = GetComponent<BoxCollider2D>();break;
+			case Int.SKULL_BARRIER:
 			case Int.ROCK_HAND: ANIM = GetComponent<Animator>(); COLL = GetComponent<BoxCollider2D>();break;
-			case Int.SKULL_BARRIER: ANIM = GetComponent<Animator>(); COLL = GetComponent<BoxCollider2D>();break;
 			case Int.CHIME_SWITCH: ANIM = GetComponent<Animator>(); COLL = GetComponent<BoxCollider2D>();break;
 			case Int.ARTIFACT: COLL = GetComponent<BoxCollider2D>(); break;
 			case Int.ITEM: COLL = GetComponent<BoxCollider2D>(); break;
