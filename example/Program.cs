@@ -50,7 +50,7 @@ public static class Program
     {
         if (!GameMaster.GM || !GameMaster.GM.PC) return;
         var (pc, cam) = (GameMaster.GM.PC, GameMaster.GM.MainCamera);
-        Console.WriteLine("[PLAYER] " + pc.ACTIVE_CHARACTER + " at " + (Vector2)pc.transform.position + ", HP " + pc.HP + "; camera " + cam.STATE + " at " + (Vector2)cam.transform.position);
+        Console.WriteLine("[PLAYER] " + pc.ACTIVE_CHARACTER + " at " + (Vector2)pc.transform.position + ", HP " + pc.HP + ", palette " + (SaveSystem.COLOR_PREF)(int)GameMaster.GM.C_CNTRL.PLAYER_MAT.GetFloat("_PALETTE") + "; camera " + cam.STATE + " at " + (Vector2)cam.transform.position);
     }
 
     // Steps the frame loop and reports each question asked and GameMaster's state as it changes.

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 // The card game screen (UI's MENUS child 10, UI.CARDS): each card played meets a random one; three wins or
@@ -26,8 +27,15 @@ public class CARD_TABLE : MonoBehaviour
         else if (ELEMENTAL_CARD.BEATS(FOE, CARD.TYPE)) { LOSSES++; RESULT = "LOSS"; }
         GameMaster.GM.UI.DISPLAY_TEXT(GameMaster.GM.UI.Text, 3, 17, CARD.TYPE + " AGAINST " + FOE + "*" + RESULT + " " + WINS + "-" + LOSSES,
             GameMaster.GM.UI.transform.position + new Vector3(-66, 11, 0));
-        if (WINS == 3 || LOSSES == 3) QUIT();
+        if (WINS == 3 || LOSSES == 3) StartCoroutine(END());
         else GameMaster.GM.UI.STATUS = UI.UISTATE.PAUSEMENU;
+    }
+
+    // The deciding round stays shown for a moment, the UI still LOCKED, before the table closes.
+    IEnumerator END()
+    {
+        yield return new WaitForSeconds(1.5f);
+        QUIT();
     }
 
     public void QUIT()

@@ -29,8 +29,10 @@ public class CG_CONTROLLER : MonoBehaviour
         IMAGE.enabled = false;
     }
 
+    // The art stands still while the game is paused (timeScale 0), as the cutscenes' own waits do.
     void Update()
     {
+        if (Time.timeScale == 0) { return; }
         if (CG_COLOR_STATUS == COLOR_CONTROL.CHANGING.ON && --FRAMES <= 0)
         {
             SET_STAGE(FADE_TO > STAGE ? STAGE + 1 : STAGE - 1);

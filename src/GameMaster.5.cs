@@ -159,6 +159,7 @@ public partial class GameMaster : MonoBehaviour
         // run.
         PC.AnimBool("DEAD", false);
         PC.AnimTrigger("REVIVE");
+        PC.SPECIALSTATE = PlayerCharacter.SPECIAL.NULL;
         PC.FORCED_ROOM_CHECK(false);
         MainCamera.STATESWAP(CameraControl.CAMERASTATE.FULLROOM);
         CUTSCENE(false);

@@ -97,6 +97,7 @@ public partial class GameMaster : MonoBehaviour
         // control to the UI state.
         yield return new WaitForSeconds(2);
         Save.VOL_CHECK();
+        GM.C_CNTRL.SET_PLAYER(Save.PlayerOptions.PLAYER_COLOR);
         GM.GAME_STATE_CHANGE(STATE.LOCKED);
         UI.SplashTransition(true);
         yield return new WaitForSeconds(1);

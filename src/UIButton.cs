@@ -509,6 +509,8 @@ public class UIButton : MonoBehaviour
                 break;
             case ButtonType.RETURN:
                 GameMaster.GM.Pause(false);
+                // The pause menu is closed: the status that closing left stays.
+                UN = GameMaster.GM.UI.STATUS;
                 break;
             case ButtonType.MODE_SELECT:
                 GameMaster.GM.UI.CLEAR_TEXT();
@@ -591,6 +593,7 @@ public class UIButton : MonoBehaviour
                         break;
                     case UI.GAME_ACTIVITY.CARDS:
                         GameMaster.GM.UI.CARDS.QUIT();
+                        UN = GameMaster.GM.UI.STATUS;
                         break;
                 }
                 break;

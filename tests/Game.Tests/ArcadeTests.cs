@@ -90,7 +90,7 @@ public class ArcadeTests : Play
 
         A();                                                        // continue
         Until(() => GM.GAMESTATE == STATE.INGAME, 600, "the run again");
-        Assert.Equal((3, "3", 3), (GM.Save.ARCADE.LIVES, Hud(LIVES).text, GM.PC.HP));
+        Assert.Equal((3, "3", 3, PlayerCharacter.SPECIAL.NULL), (GM.Save.ARCADE.LIVES, Hud(LIVES).text, GM.PC.HP, GM.PC.SPECIALSTATE));
         Assert.Equal((0, 0, Boot.FIRST_LEVEL), (GM.LevelID, GM.Save.ARCADE.LEVEL_ID, SceneManager.GetActiveScene().buildIndex));
         Assert.Equal(Boot.ArcadeIntro, (Vector2)GM.PC.transform.position);
         Assert.Equal(CameraControl.CAMERASTATE.FULLROOM, GM.MainCamera.STATE);   // following her again, as after a respawn

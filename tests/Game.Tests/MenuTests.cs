@@ -68,6 +68,27 @@ public class MenuTests : Play
         Tap(Key.Enter); A();                                    // RETURN continues
         Until(() => GM.GAMESTATE == GameMaster.STATE.OVERWORLD, 30, "returned");
         Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(UI.UISTATE.INACTIVE, GM.UI.STATUS);        // no menu left for X and Y to move through
+
+        var dana = Boot.Part("DANA", Interactable.Int.CARD_GAME, GM.PC.transform.position, new Vector2(16, 32));
+        Boot.Add<CARD_PLAYER>(dana);
+        dana.SetActive(true);
+        void Cards()
+        {
+            Frames(60);
+            Until(() => { if (!GM.UI.YesNo.activeSelf) A(); return GM.UI.YesNo.activeSelf; }, 300, "play cards?");
+            A();
+            Until(() => GM.UI.ActiveScreen == UI.MenuScreen.CARDS, 30, "cards");
+        }
+        Cards();
+        Tap(Key.C); A();                                        // EXIT
+        Until(() => GM.GAMESTATE == GameMaster.STATE.OVERWORLD, 30, "cards left");
+        Assert.Equal(UI.UISTATE.INACTIVE, GM.UI.STATUS);
+        Cards();
+        for (int i = 0; i < 60 && GM.UI.CARDS.WINS < 3 && GM.UI.CARDS.LOSSES < 3; i++) { A(); Frames(30); }
+        Assert.Equal(UI.MenuScreen.CARDS, GM.UI.ActiveScreen);  // the deciding round is shown before the table closes
+        Assert.EndsWith(GM.UI.CARDS.WINS + "-" + GM.UI.CARDS.LOSSES, GM.UI.Text.text);
+        Until(() => GM.GAMESTATE == GameMaster.STATE.OVERWORLD, 120, "cards over");
 
         Tap(Key.Enter); Tap(Key.V); Tap(Key.V);                 // EXIT
         Assert.Equal(UIButton.ButtonType.EXIT, GM.UI.SelectedButton.BT);

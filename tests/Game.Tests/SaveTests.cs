@@ -86,6 +86,12 @@ public class SaveTests : Play
         Tap(Key.V); Tap(Key.V); A();                            // its backdrop reward
         var backdrop = GM.UI.transform.GetChild(0).GetChild(1).GetChild(6).GetComponent<SpriteRenderer>();
         Until(() => backdrop.sprite == GM.UI.SelectedButton.GetComponentInParent<FEAT_BUTTON>().BACKDROP, 30, "backdrop");
+        GM.Save.OverallData.ACHIEVEMENTS[4] = SaveSystem.ACHIEVEMENT.COMPLETED;
+        Tap(Key.V); Tap(Key.V); A();                            // feat 4's colour
+        Until(() => GM.Save.PlayerOptions.PLAYER_COLOR == SaveSystem.COLOR_PREF.COLOR_OW, 30, "colour");
+        GM = Boot.Start();
+        ToMainMenu();
+        Assert.Equal(SaveSystem.COLOR_PREF.COLOR_OW, GM.C_CNTRL.PLAYER_COLOR);   // worn from the start
         File.Delete(file);
         GM.GrantAchievement(3);                                 // again: no popup, nothing written
         Assert.DoesNotContain("UNLOCK", GM.UI.HUD_ANIMATORS[2].Triggers);

@@ -287,8 +287,12 @@ public class TownTests : Play
         Tap(Key.V); A();
         Assert.Equal(GameMaster.STATE.OPENER_CUTSCENE, GM.GAMESTATE);
         Assert.Equal(1f, Time.timeScale);
-        Tap(Key.Enter);                                                    // skip the rest
+        Until(() => { if (GM.UI.Typer != UI.TyperState.IDLE) A(); return GM.CG.CG_COLOR_STATUS == COLOR_CONTROL.CHANGING.ON; }, 1200, "second fade out");
+        Tap(Key.Enter);                                                    // skip the rest, asked as it fades
         Until(() => GM.GAMESTATE == GameMaster.STATE.OPENER_UI, 60, "skip question");
+        var stage = GM.CG.STAGE;
+        Frames(300);                                                       // paused: the art stands still
+        Assert.Equal((stage, GameMaster.STATE.OPENER_UI), (GM.CG.STAGE, GM.GAMESTATE));
         A();
         Until(() => !art.enabled, 300, "CG closed");
         Assert.Equal(49, SceneManager.GetActiveScene().buildIndex);
