@@ -418,7 +418,7 @@ public class UIButton : MonoBehaviour
 
     /// <summary>
     /// A short 0.1 s flash that runs the action, then puts back the UI state it found unless the
-    /// action set ARCADE_LOCK.
+    /// action set ARCADE_LOCK or closed the menu (RETURN, the card table's EXIT).
     /// </summary>
     IEnumerator SimpleHit()
     {
