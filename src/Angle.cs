@@ -38,7 +38,7 @@ public class Angle : MonoBehaviour
                     case MotherBrain.DIRECTION.LEFT:
                         Ball.ForceBounce(MotherBrain.DIRECTION.UP);
                         break;
-                    case MotherBrain.DIRECTION.UPRIGHT:
+                    case MotherBrain.DIRECTION.DOWNLEFT:
                         Ball.ForceBounce(MotherBrain.DIRECTION.UPRIGHT);
                         break;
                 }
@@ -56,7 +56,7 @@ public class Angle : MonoBehaviour
                     case MotherBrain.DIRECTION.RIGHT:
                         Ball.ForceBounce(MotherBrain.DIRECTION.UP);
                         break;
-                    case MotherBrain.DIRECTION.UPRIGHT:
+                    case MotherBrain.DIRECTION.DOWNRIGHT:
                         Ball.ForceBounce(MotherBrain.DIRECTION.UPLEFT);
                         break;
                 }
