@@ -111,8 +111,9 @@ public class BONNIE : MonoBehaviour
             case STATUS.BOSS_BEATEN:
                 GM.BONNIE2_CUTSCENE(false, GetComponent<BONNIE_BOSS>());
                 break;
-            // The jail state has no interaction of its own in Chat.
+            // The jail state plays the pending quest scene, if any.
             case STATUS.JAIL:
+                if (EventCheck()) FireEvent();
                 break;
         }
         
