@@ -32,6 +32,7 @@ public class BIRD : MonoBehaviour
     void Awake()
     {
         ANIM = GetComponent<Animator>();
+        E = GetComponent<Enemy>();
         if(DIR == MotherBrain.DIRECTION.NULL)
         {
             ANIM.SetTrigger("STATIC");
