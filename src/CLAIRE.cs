@@ -100,10 +100,10 @@ public class CLAIRE : MonoBehaviour
             // FLIGHT
             case STATUS.FLIGHT:
                 transform.GetChild(1).gameObject.SetActive(false);
-                if (GameMaster.GM.Save.Data.COLLECTION[3] == SaveSystem.COLLECTABLE.NONE)
+                if (GameMaster.GM.Save.Data.COLLECTION[9] == SaveSystem.COLLECTABLE.NONE)
                 {
                     transform.GetChild(1).gameObject.SetActive(true);
-                    transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[2];
+                    transform.GetChild(1).GetChild(0).GetComponent<SpriteRenderer>().sprite = GameMaster.GM.UI.ITEMS[8];
                 }
                 break;
 
