@@ -308,7 +308,7 @@ public class DODGEBALL : MonoBehaviour
                             break;
                     }
 
-                    ToMove = 8;
+                    if (STATE != STATUS.DEAD) ToMove = 8;
                 }
                 break;
             // TANK pops on any wall, whichever way it faces. ToMove is only refilled when the path
