@@ -16,9 +16,9 @@ public class Door : MonoBehaviour
         // which only opens through an explicit UNLOCK.
         if (LOCK == LOCKTYPE.BOSSLOCK)
         {
-            // UNLOCK also calls USE_KEY, so this runs at load for BOSSLOCK doors and needs
-            // GameMaster.GM.PC to exist during Awake.
-            UNLOCK();
+            // Opened directly rather than through UNLOCK, so no key is used at load.
+            COLL.enabled = false;
+            ANIM.SetBool("OPEN", true);
         }
         else
         {
