@@ -168,10 +168,10 @@ public partial class GameMaster : MonoBehaviour
     }
 
     /// <summary>
-    /// The stage check on the BONNIEVANIA quest runs after the coroutine has already started and
-    /// only returns from this method, so the cutscene plays whatever stage the quest is at.
+    /// The stage check on the BONNIEVANIA quest runs before the coroutine starts, so the cutscene
+    /// does not play when the quest is at stage 4 or 5.
     /// </summary>
-    public void BONNIE_VANIA() { StartCoroutine(BONIE_VANIA_TEMP()); Quest Q = GM.Save.Data.Quests[(int)QUEST.BONNIEVANIA]; if (Q == Quest.STAGE4 || Q == Quest.STAGE5) return; }
+    public void BONNIE_VANIA() { Quest Q = GM.Save.Data.Quests[(int)QUEST.BONNIEVANIA]; if (Q == Quest.STAGE4 || Q == Quest.STAGE5) return; StartCoroutine(BONIE_VANIA_TEMP()); }
     IEnumerator BONIE_VANIA_TEMP()
     {
         PC.CutsceneLock(true);
