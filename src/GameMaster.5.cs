@@ -182,13 +182,13 @@ public partial class GameMaster : MonoBehaviour
         // never triggered in mid-air.
         while (!GM.PC.Grounded)
         {
-            // Once the player is dead the ending must not play; Sequence is stopped here while
+            // Once the player is dead the ending must not play; the ending stops here while
             // waiting for a landing and checked again below in case the landing frame is also the
             // death frame.
-            if (GM.PC.PSTATUS == PlayerCharacter.STATUS.DEAD) { StopCoroutine(Sequence); }
+            if (GM.PC.PSTATUS == PlayerCharacter.STATUS.DEAD) { yield break; }
             yield return null;
         }
-        if (GM.PC.PSTATUS == PlayerCharacter.STATUS.DEAD) { StopCoroutine(Sequence); }
+        if (GM.PC.PSTATUS == PlayerCharacter.STATUS.DEAD) { yield break; }
         CUTSCENE(true);
         PC.CutsceneLock(true);
         yield return new WaitForSeconds(2.0f);
