@@ -248,6 +248,7 @@ public partial class GameMaster : MonoBehaviour
         if (GM.PC.PSTATUS == PlayerCharacter.STATUS.DEAD)
         {
             StopCoroutine(Sequence);
+            yield break;
         }
         GM.GAME_STATE_CHANGE(STATE.LOCKED);
         PC.CutsceneLock(true);
