@@ -3145,6 +3145,10 @@ public class JesterBall : MonoBehaviour
                     SFX.loop = false;
                     SFX.Pause();
                     Hide(false);
+                    if (STATUS == STATE.SCYTHE)
+                    {
+                        STATUS = STATE.IDLE;
+                    }
                     CHIME_MODE = MODE.NORMAL;
                     Anim.SetBool("THROWN", false);
                     Anim.SetBool("BLAZING", false);
@@ -3172,9 +3176,13 @@ public class JesterBall : MonoBehaviour
     {
         print("RESETI SPAGHETTI");
         // Hide(false) leaves STATUS at SCYTHE only if it already was a scythe state. Because
-        // CHIME_MODE becomes NORMAL, a ball left in STATUS SCYTHE then hovers through the
-        // non-scythe branch of FixedUpdate.
+        // CHIME_MODE becomes NORMAL, a ball left in STATUS SCYTHE is set to IDLE so it hovers
+        // and throws as a normal ball.
         Hide(false);
+        if (STATUS == STATE.SCYTHE)
+        {
+            STATUS = STATE.IDLE;
+        }
         CHIME_MODE = MODE.NORMAL;
         Anim.SetBool("BLAZING", false);
         Anim.SetBool("SCYTHE", false);
