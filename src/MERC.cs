@@ -101,9 +101,10 @@ public class MERC : MonoBehaviour
             }
             else
             {
-            // Reaching the loop also closes the event. If quest 21 reaches STAGE4 only after this
-            // point, the shift coverage never fires from this instance.
-            E_STATE = EVENT_STATUS.EVENTED;
+            // Reaching the loop also closes the event once it has fired. If quest 21 reaches STAGE4
+            // later, the shift coverage can still fire from this instance.
+            if(Evented)
+                E_STATE = EVENT_STATUS.EVENTED;
             NormalLoop();
             }
 
