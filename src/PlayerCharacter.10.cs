@@ -103,11 +103,11 @@ public partial class PlayerCharacter : MonoBehaviour
 				switch (ANGLE_CHECK(MotherBrain.DIRECTION.RIGHT, Mod))
 				{
 					case DIRECTION.RIGHT:
-						// Facing up-right with the right side free, only a clear UP keeps the
-						// diagonal. Any other vertical result, slopes included, reduces the move
-						// to RIGHT. In the up-left branch, an UPLEFT vertical result still gives
-						// UPLEFT.
-						if (ANGLE_CHECK(MotherBrain.DIRECTION.UP, Mod) == MotherBrain.DIRECTION.UP)
+						// Facing up-right with the right side free, a clear UP or an UPRIGHT slope
+						// keeps the diagonal. Any other vertical result reduces the move to RIGHT,
+						// as in the up-left branch.
+						MotherBrain.DIRECTION upCheck = ANGLE_CHECK(MotherBrain.DIRECTION.UP, Mod);
+						if (upCheck == MotherBrain.DIRECTION.UP || upCheck == MotherBrain.DIRECTION.UPRIGHT)
 						{
 							MOVEMENT_DIR = MotherBrain.DIRECTION.UPRIGHT;
 						}
