@@ -5,8 +5,8 @@ using UnityEngine;
 public partial class PlayerCharacter : MonoBehaviour
 {
     /// <summary>
-    /// Each axis moves only when MoveCheck allows that side; a blocked side zeroes ForcedXSpeed so
-    /// the push stops building up against a wall.
+    /// Each axis moves only when MoveCheck allows that side; a blocked side zeroes that axis's
+    /// forced speed so the push stops building up against a wall.
     /// </summary>
     public void ENVIRONMENTAL_FORCE(Vector2 FORCE)
     {
@@ -37,21 +37,21 @@ public partial class PlayerCharacter : MonoBehaviour
         {
             if (FORCE.y > 0.0f)
             {
-                if (MoveCheck(MotherBrain.DIRECTION.RIGHT) == true)
+                if (MoveCheck(MotherBrain.DIRECTION.UP) == true)
                 {
-                    transform.position = new Vector3(transform.position.x + FORCE.x, transform.position.y, 0);
+                    transform.position = new Vector3(transform.position.x, transform.position.y + FORCE.y, 0);
                 }
                 else
-                    ForcedXSpeed = 0;
+                    ForcedYSpeed = 0;
             }
             else
             {
-                if (MoveCheck(MotherBrain.DIRECTION.LEFT) == true)
+                if (MoveCheck(MotherBrain.DIRECTION.DOWN) == true)
                 {
-                    transform.position = new Vector3(transform.position.x + FORCE.x, transform.position.y, 0);
+                    transform.position = new Vector3(transform.position.x, transform.position.y + FORCE.y, 0);
                 }
                 else
-                    ForcedXSpeed = 0;
+                    ForcedYSpeed = 0;
             }
         }
     }
