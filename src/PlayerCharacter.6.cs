@@ -528,7 +528,7 @@ public partial class PlayerCharacter : MonoBehaviour
     {
         if (ACTIVE_CHARACTER == CHARACTER.BONNIE)
         {
-            if (Ball.STATUS == JesterBall.STATE.IDLE)
+            if (!Up && Ball.STATUS == JesterBall.STATE.IDLE)
             {
                 ANIM_MODS    = ANIMATION_MODS.FEET_FIRST;
                 YSpeed       = 0;
