@@ -526,9 +526,8 @@ public partial class PlayerCharacter : MonoBehaviour
 						{
 							if (RayR.collider != null)
 							{
-								// Facing right the nearer hit should be the smaller x, yet the
-								// same larger-x comparison as for left is used here.
-								if (RayR.point.x > RayL.point.x)
+								// Facing right the nearer hit is the smaller x.
+								if (RayR.point.x < RayL.point.x)
 								{
 									transform.position = new Vector3(RayR.point.x - 8, transform.position.y, 0);
 									if (RayR.collider.CompareTag("HAZARD"))
