@@ -165,8 +165,9 @@ public class Projectile : MonoBehaviour {
                     } else {
                         transform.position = Vector3.MoveTowards(transform.position, GameMaster.GM.PC.transform.position, GameMaster.GM.TimeMulti);
                     }
-                    // SPARK never decrements ToMove, so after the first POP_CHECK fails it is
-                    // rechecked every step.
+                    // SPARK counts ToMove down by its travel, so after the first POP_CHECK fails it
+                    // is rechecked every 8 units.
+                    ToMove -= Mathf.RoundToInt(GameMaster.GM.TimeMulti);
                     if (ToMove <= 0) {
                         if (MB.MB.POP_CHECK(transform)) {
                             Pop();
