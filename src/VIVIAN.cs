@@ -177,6 +177,7 @@ public class VIVIAN : MonoBehaviour
             break;
 
             case STATUS.SHOP:
+                DICE = Random.Range(0, 100);
                 SHOP_LOOP();
             break;
 
