@@ -329,7 +329,7 @@ public class YANA : MonoBehaviour
             case SaveSystem.Quest.STAGE0:
             return true;
             case SaveSystem.Quest.STAGE8:
-            return true;
+            return !Evented;
             default:
             return false;
         }
@@ -362,9 +362,10 @@ public class YANA : MonoBehaviour
                 NO_FRIENDS();
                 break;
                 case SaveSystem.Quest.STAGE8:
-                // The quest stage is left at STAGE8 here. Repeat suppression for this event
-                // depends only on E_STATE.
+                // The quest stage is left at STAGE8 here; Evented keeps the birthday from
+                // repeating on the later talks of this visit.
                 E_STATE = EVENT_STATUS.EVENTED;
+                Evented = true;
                 BIRTHDAY();
                 break;
             }
