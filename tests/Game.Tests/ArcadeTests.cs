@@ -171,6 +171,30 @@ public class ArcadeTests : Play
         Assert.Empty(Debug.Exceptions);
     }
 
+    [Fact]
+    public void APlayerDeadAsTheLastBossFallsSpendsALifeAndGetsNoEnding()
+    {
+        StartArcade();
+        Hold(Key.LeftArrow, 30);
+        Hold(Key.UpArrow, 4);                                       // the skip cannon
+        Until(() => GM.LevelID == 4 && GM.GAMESTATE == STATE.INGAME && GM.PC.PSTATUS == PlayerCharacter.STATUS.NORMAL, 900, "four stages on");
+        (GM.Save.ARCADE.SCORE, GM.Save.Data.CUTSCENE[7]) = (1234, SaveSystem.Quest.QUESTCOMPLETE);
+        Throw(Key.RightArrow);
+        Until(() => GM.LevelID == Boot.ARCADE_LAST && GM.GAMESTATE == STATE.INGAME, 900, "the last stage");
+        var bird = Object.FindObjectOfType<BEAKSTON>();
+        for (int hit = 0; hit < 2; hit++) { bird.TAKE_DAMAGE(); Frames(70); }
+        GM.PC.HP = 1;
+        GM.PC.TakeDMG(1, GM.PC.transform.position);                 // struck down as the last hit lands
+        bird.TAKE_DAMAGE();
+        bool told = false;
+        Until(() => { told |= GM.UI.Typer != UI.TyperState.IDLE; return GM.GAMESTATE == STATE.INGAME; }, 600, "the respawn");
+        Frames(600);
+        Assert.False(told || GM.UI.Typer != UI.TyperState.IDLE, "no ending's story");
+        Assert.Equal(2, GM.Save.ARCADE.LIVES);
+        Assert.DoesNotContain(1234, GM.Save.OverallData.BELLE_LEADERBOARD);
+        Assert.Empty(Debug.Exceptions);
+    }
+
     [Theory]
     [InlineData(GAME_MODE.ADVENTURE, false)]
     [InlineData(GAME_MODE.ADVENTURE_MALICE, false)]

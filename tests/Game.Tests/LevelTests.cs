@@ -413,6 +413,13 @@ public class LevelTests : Play
         Assert.False(ball.GetComponent<Animator>().GetBool("THROWN"));
         Until(() => ball.STATUS == JesterBall.STATE.IDLE, 60, "recalled");
         Assert.Equal(0, GM.Save.Data.COINS);                   // recalled before the coins
+
+        // The scythe put away for another pocket item, as a bought one is equipped: the ball is thrown as a ball again.
+        PC.EQUIP_POCKET(PlayerCharacter.POCKET_ITEM.BONNIE_SCYTHE);
+        PC.EQUIP_POCKET(PlayerCharacter.POCKET_ITEM.STOPWATCH);
+        Throw();
+        Assert.Equal(JesterBall.STATE.MOVING, ball.STATUS);
+        Assert.False(ball.GetComponent<AudioSource>().loop);   // not the scythe's looping sound
         Assert.Empty(Debug.Exceptions);
     }
 }

@@ -315,6 +315,54 @@ public class TownTests : Play
         Assert.Empty(Debug.Exceptions);
     }
 
+    [Fact]
+    public void AQuestSceneComesWhenItsStageDoesAndIsNotRepeated()
+    {
+        ToTown();
+        var at = Entry + new Vector2(0, -20);
+        // MERC met, greeted and chatted with before quest 21 reaches its fourth stage: the shift coverage still comes.
+        var merc = Boot.Villager<MERC>(NPC.NPCName.MERC, at);
+        for (int talk = 0; talk < 3; talk++) { TalkTo(merc); ReadChat(); }
+        GM.Save.Data.Quests[21] = SaveSystem.Quest.STAGE4;
+        TalkTo(merc);
+        Assert.Contains("HAWK'S SHIFT", string.Concat(Lines()));
+        ReadChat();
+        Assert.Equal(SaveSystem.Quest.STAGE5, GM.Save.Data.Quests[21]);
+        UnityEngine.Object.Destroy(merc.gameObject);
+        Frames(1);
+
+        // YANA at her birthday's stage tells of it once; the next talk is small talk.
+        GM.Save.Data.Quests[(int)SaveSystem.QUEST.YANA] = SaveSystem.Quest.STAGE8;
+        var yana = Boot.Villager<YANA>(NPC.NPCName.YANA, at);
+        TalkTo(yana);
+        Assert.Contains("THIRTEEN", string.Concat(Lines()));
+        ReadChat();
+        TalkTo(yana);
+        Assert.DoesNotContain("THIRTEEN", string.Concat(Lines()));
+        ReadChat();
+        UnityEngine.Object.Destroy(yana.gameObject);
+        Frames(1);
+
+        // BONNIE's jail copy, the only one shown at her quest's sixth stage, plays her arrest.
+        GM.Save.Data.Quests[2] = SaveSystem.Quest.STAGE6;
+        var jail = Boot.Part("BONNIE", Interactable.Int.NPC, at, new Vector2(16, 32));
+        jail.AddComponent<NPC>().Name = NPC.NPCName.NECROBUN;
+        Boot.Add<BONNIE>(jail, b => b.POS_STATE = BONNIE.STATUS.JAIL);
+        jail.SetActive(true);
+        TalkTo(jail.transform);
+        Assert.Contains("UNDER ARREST", string.Concat(Lines()));
+        ReadChat();
+        Assert.Equal(SaveSystem.Quest.STAGE7, GM.Save.Data.Quests[2]);
+        Assert.Empty(Debug.Exceptions);
+    }
+
+    // A talks to the villager once its talk's cooldown is over.
+    void TalkTo(Component villager)
+    {
+        Until(() => villager.GetComponent<BoxCollider2D>().enabled, 90, "talk cooldown");
+        A();
+    }
+
     // The villager stands in the 16x16 box below the player; A talks, a question is answered YES.
     void Talk<T>(NPC.NPCName name, string speaker, string answer) where T : MonoBehaviour
     {
