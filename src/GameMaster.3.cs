@@ -62,7 +62,8 @@ public partial class GameMaster : MonoBehaviour
         CUTSCENE(false);
         PC.CutsceneLock(false);
         // The position and the return to the overworld happen after the cutscene lock is released,
-        // still under the black screen opened at step 55, which this method never fades back in.
+        // still under the black screen opened after the last artwork, which this method never fades
+        // back in.
         GM.FORCE_MOD_HELD(new Vector3(424f, 184f, 0f));
         GM.ReturnOverworld();
     }
@@ -187,7 +188,7 @@ public partial class GameMaster : MonoBehaviour
         UI.ScreenTransition(true);
         yield return new WaitForSeconds(1f);
         // Music is paused before the fade, so the full-screen art appears in silence until the
-        // tune starts at step 181.
+        // tune starts after the next artwork.
         CG.FULLSCREEN(4);
         UI.ScreenTransition(false);
 
