@@ -195,7 +195,7 @@ public static partial class Boot
         Built<Room>(room, r => r.ROOM_Obs = obs);
         LevelControl(l =>
         {
-            l.ID = scene - 3; l.TUNE = 3; l.START = start; l.FIRST_CHECKPOINT = first; l.SPEED_TIME = 60; l.WINSTON = winston.GetComponent<Interactable>();
+            l.ID = scene - FIRST_LEVEL; l.TUNE = 3; l.START = start; l.FIRST_CHECKPOINT = first; l.SPEED_TIME = 60; l.WINSTON = winston.GetComponent<Interactable>();
         });
     }
 
@@ -220,7 +220,7 @@ public static partial class Boot
         var obs = Make("ROOM_OBS", null);
         obs.SetActive(false);
         Built<Room>(room, r => r.ROOM_Obs = obs);
-        LevelControl(l => { l.ID = BONNIE_LEVEL - 3; l.TUNE = 4; l.START = start; l.FIRST_CHECKPOINT = first; });
+        LevelControl(l => { l.ID = BONNIE_LEVEL - FIRST_LEVEL; l.TUNE = 4; l.START = start; l.FIRST_CHECKPOINT = first; });
     }
 
     // The scene's LEVEL, with its sound, set before it wakes (its Awake reads the first checkpoint).

@@ -138,7 +138,7 @@ public class LevelTests : Play
         Assert.NotEqual(SaveSystem.COLLECTABLE.COLLECTED, saved.TARGET_MEDAL);   // the level has no targets
         PC.transform.position = Boot.OverworldEntry + new Vector2(24, 20);     // on the map's slot to a level still LOCKED
         A();
-        Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME && Level.ID == Boot.BONNIE_LEVEL - 3, 400, "the slot's level");
+        Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME && Level.ID == Boot.BONNIE_LEVEL - Boot.FIRST_LEVEL, 400, "the slot's level");
         Assert.Empty(Debug.Exceptions);
     }
 

@@ -295,7 +295,7 @@ public class TownTests : Play
         Assert.Equal((stage, GameMaster.STATE.OPENER_UI), (GM.CG.STAGE, GM.GAMESTATE));
         A();
         Until(() => !art.enabled, 300, "CG closed");
-        Assert.Equal(49, SceneManager.GetActiveScene().buildIndex);
+        Assert.Equal(Boot.HOUSE, SceneManager.GetActiveScene().buildIndex);
         Assert.Empty(Debug.Exceptions);
     }
 
