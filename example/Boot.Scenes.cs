@@ -123,8 +123,8 @@ public static partial class Boot
         start.position = new Vector2(88, -112);
         DodgeballCourt();
         // Where the dodgeball game's end puts the player, (-40, -32): a lost game ends there too, back as BELLE.
-        var rez = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-40, -48), new Vector2(16, 32)));
-        LevelControl(l => { l.START = start; l.TUNE = 31; l.FIRST_CHECKPOINT = rez; });
+        var first = Built<CheckPoint>(Part("CHECKPOINT", Interactable.Int.CHECKPOINT, new Vector2(-40, -48), new Vector2(16, 32)));
+        LevelControl(l => { l.START = start; l.TUNE = 31; l.FIRST_CHECKPOINT = first; });
         Villager<EMA>(NPC.NPCName.EMA, new Vector2(-40, -120));
         Box("FLOOR", "WALL", new Vector2(0, -144), new Vector2(256, 16));
         Box("WALL_W", "WALL", new Vector2(-112, -96), new Vector2(16, 96));

@@ -171,7 +171,7 @@ public static partial class Boot
 
     static PORTRAIT_CONTROL.CHARACTER_FACES[] Faces()
     {
-        var faces = new PORTRAIT_CONTROL.CHARACTER_FACES[Art];
+        var faces = new PORTRAIT_CONTROL.CHARACTER_FACES[Placeholders];
         for (int i = 0; i < faces.Length; i++)
         {
             faces[i] = new PORTRAIT_CONTROL.CHARACTER_FACES { EXPRESSIONS = new PORTRAIT_CONTROL.EXPRESSION[16] };
@@ -182,7 +182,7 @@ public static partial class Boot
     }
 
     /// <summary>How many placeholders an empty list of art or sound gets: more than any index the game uses.</summary>
-    const int Art = 128;
+    const int Placeholders = 128;
     static readonly Type[] ArtTypes = { typeof(Sprite), typeof(AudioClip), typeof(Texture), typeof(Material), typeof(RuntimeAnimatorController) };
 
     // Fills the component's empty art and sound fields (single, array or list) with blank placeholders.
@@ -197,8 +197,8 @@ public static partial class Boot
                     f.SetValue(c, Blank(ft, c.name + "." + f.Name));
                 else if (element != null && Array.IndexOf(ArtTypes, element) >= 0 && (f.GetValue(c) as ICollection)?.Count is null or 0)
                 {
-                    var list = (IList)(ft.IsArray ? Array.CreateInstance(element, Art) : Activator.CreateInstance(ft));
-                    for (int i = 0; i < Art; i++)
+                    var list = (IList)(ft.IsArray ? Array.CreateInstance(element, Placeholders) : Activator.CreateInstance(ft));
+                    for (int i = 0; i < Placeholders; i++)
                         if (ft.IsArray) list[i] = Blank(element, c.name + "." + f.Name + i); else list.Add(Blank(element, c.name + "." + f.Name + i));
                     f.SetValue(c, list);
                 }

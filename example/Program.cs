@@ -20,30 +20,30 @@ public static class Program
         string line;
         while (!Application.isQuitting && (line = Console.ReadLine()) != null)
         {
-            var word = line.Trim().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            if (word.Length == 0 || word[0].StartsWith("#")) continue;
+            var words = line.Trim().ToUpperInvariant().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0 || words[0].StartsWith("#")) continue;
             Console.WriteLine("> " + line.Trim());
-            int n = word.Length > 2 && int.TryParse(word[2], out var m) ? m : 1;
-            switch (word[0])
+            int n = words.Length > 2 && int.TryParse(words[2], out var m) ? m : 1;
+            switch (words[0])
             {
                 case "QUIT": return 0;
-                case "WAIT": Frames(word.Length > 1 && int.TryParse(word[1], out var w) ? w : 1); break;
-                case "PRESS": Keys(word, k => k.Press()); Frames(1); break;
-                case "RELEASE": Keys(word, k => k.Release()); Frames(1); break;
+                case "WAIT": Frames(words.Length > 1 && int.TryParse(words[1], out var w) ? w : 1); break;
+                case "PRESS": Keys(words, k => k.Press()); Frames(1); break;
+                case "RELEASE": Keys(words, k => k.Release()); Frames(1); break;
                 // Held for two frames, so that a physics step (50 a second) falls within it.
-                case "TAP": Keys(word, k => k.Press()); Frames(2); Keys(word, k => k.Release()); Frames(1); break;
-                case "HOLD": Keys(word, k => k.Press()); Frames(n); Keys(word, k => k.Release()); Frames(1); Where(); break;
+                case "TAP": Keys(words, k => k.Press()); Frames(2); Keys(words, k => k.Release()); Frames(1); break;
+                case "HOLD": Keys(words, k => k.Press()); Frames(n); Keys(words, k => k.Release()); Frames(1); Where(); break;
                 default: Console.WriteLine("unknown command: " + line.Trim()); break;
             }
         }
         return 0;
     }
 
-    static void Keys(string[] word, Action<UnityEngine.InputSystem.Controls.KeyControl> act)
+    static void Keys(string[] words, Action<UnityEngine.InputSystem.Controls.KeyControl> act)
     {
         foreach (var b in Buttons)
-            if (word.Length > 1 && b.name == word[1]) { act(Keyboard.current[b.key]); return; }
-        Console.WriteLine("unknown button: " + (word.Length > 1 ? word[1] : ""));
+            if (words.Length > 1 && b.name == words[1]) { act(Keyboard.current[b.key]); return; }
+        Console.WriteLine("unknown button: " + (words.Length > 1 ? words[1] : ""));
     }
 
     static void Where()
@@ -70,7 +70,7 @@ public static class Program
         // The mixer's volumes once the command's frames have run, when they changed (full volume at first).
         if (!GameMaster.GM || !GameMaster.GM.Mixer.GetFloat("SFX", out var sfx) || !GameMaster.GM.Mixer.GetFloat("OST", out var ost)) return;
         string now = "SFX " + sfx + " dB, MUSIC " + ost + " dB";
-        if (now != mixer) Console.WriteLine("[MIXER] " + (mixer = now));
+        if (now != shownVolumes) Console.WriteLine("[MIXER] " + (shownVolumes = now));
     }
-    static string mixer = "SFX 0 dB, MUSIC 0 dB";
+    static string shownVolumes = "SFX 0 dB, MUSIC 0 dB";
 }

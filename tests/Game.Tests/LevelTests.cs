@@ -85,7 +85,7 @@ public class LevelTests : Play
 
     string Hud(int line) => GM.UI.transform.GetChild(0).GetChild(0).GetChild(line).GetComponent<Text>().text;   // 0 HP, 1 coins
 
-    static bool Trig(Component c, string name) => c.GetComponent<Animator>().Triggers.Contains(name);
+    static bool Triggered(Component c, string name) => c.GetComponent<Animator>().Triggers.Contains(name);
 
     [Fact]
     public void ALevelFromItsDoorThroughCoinsSpikesDeathAndCheckpointToThePotAndItsMedals()
@@ -123,7 +123,7 @@ public class LevelTests : Play
         Until(() => PC.Grounded, 60, "landing");
         Assert.Equal(Boot.SecondCheckpoint + Vector2.up * 8, (Vector2)PC.transform.position);
         Assert.Equal(3, PC.HP);
-        Assert.True(Trig(level.CurrentCheckpoint, "REZ"));
+        Assert.True(Triggered(level.CurrentCheckpoint, "REZ"));
 
         Throw();                                               // past Winston, who gives the coins back, on to the pot
         Until(() => level.LOST_COINS == 0, 60, "coins recovered");
@@ -150,7 +150,7 @@ public class LevelTests : Play
         Tap(Key.LeftArrow);                                    // face the enemy behind the start
         Throw();
         Until(() => enemy.HP == 1, 60, "first hit");
-        Assert.True(Trig(enemy, "OW"));
+        Assert.True(Triggered(enemy, "OW"));
         Assert.Equal(MotherBrain.DIRECTION.RIGHT, PC.Ball.DIR);   // reflected
         Tap(Key.V);                                            // recall
         Until(() => PC.Ball.STATUS == JesterBall.STATE.IDLE, 120, "ball back");
@@ -194,7 +194,7 @@ public class LevelTests : Play
             Tap(Key.V);
             Frames(60);
         }
-        Assert.True(Trig(boss, "DEAD"));
+        Assert.True(Triggered(boss, "DEAD"));
         Assert.True(boss.gameObject.activeSelf);
         Assert.True(Level.LONGSHOT);                           // beaten without a scratch
         BackInTheOverworld();
@@ -347,7 +347,7 @@ public class LevelTests : Play
         var flanSprite = flan.GetComponent<SpriteRenderer>();
         Until(() => !flanSprite.enabled, 60, "flan");
         Keyboard.current[Key.RightArrow].Release();
-        Assert.True(Trig(PC, "FLAN"));
+        Assert.True(Triggered(PC, "FLAN"));
         Assert.Equal(offset, key.transform.position - PC.transform.position);   // the key rides along
         Until(() => PC.SPECIALSTATE == PlayerCharacter.SPECIAL.GHOSTING, 120, "flan's effect");
         Hold(Key.RightArrow, 15);                              // off the stall
