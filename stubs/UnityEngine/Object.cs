@@ -129,7 +129,6 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool keepOnLoad;
-        internal bool awake;
         public bool activeSelf { get; internal set; } = true;
         public string tag = "Untagged";
         public int layer;
