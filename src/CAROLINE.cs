@@ -198,7 +198,7 @@ public class CAROLINE : MonoBehaviour
     public void NormalLoop()
     {
         // The four branches split 0 to 99 into equal quarters of 25 values each: 75 and up, 50 to
-        // 74, 25 to 74 below 50, and 0 to 24.
+        // 74, 25 to 49, and 0 to 24.
         if(DICE >= 75)
         {
             Chatter.Add(UI.CreateSpeech(ID, 2, "DO YOU KNOW ANYTHING ABOUT*THE ACADEMIES?", NameString, 6));

@@ -279,7 +279,7 @@ public class EMA : MonoBehaviour
         Chatter.Add(UI.CreateSpeech(1, 7, "HMMM.*PROMISE YOU TWO WON'T GET INTO*ANY TROUBLE?", "BELLE", 8));
         Chatter.Add(UI.CreateSpeech(ID, 2, "DUH.*THANKS BELLE!*COME ON CHIME LET'S GO!", NameString, 7));
         GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
-        // Waits until the typer returns to INACTIVE; queuing the next chat sooner would clear
+        // Waits until the typer returns to IDLE; queuing the next chat sooner would clear
         // Chatter while it is still being shown.
         while (GameMaster.GM.UI.Typer != UI.TyperState.IDLE) { yield return null; }
         //SCENE CHANGES TO PARK AND WE WATCH YANA GET BULLIED BY YSMERELDA

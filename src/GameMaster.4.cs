@@ -14,8 +14,9 @@ public partial class GameMaster : MonoBehaviour {
         Chatter.Add(UI.CreateSpeech(2, 1, "YOU MUST BE COLORGRAVE.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(68, 0, "OH?*SO YOU MAGES REMEMBER US?", "COLORGRAVE", 5));
         Chatter.Add(UI.CreateSpeech(2, 1, "LISTEN UP BLACK AND WHITE,*THE ONLY PERSON THAT GETS TO*MESS WITH BELLE AND CHIME IS*ME,*SO NEXT TIME YOU THINK ABOUT*TRYING. . .", "BONNIE", 6));
-        // Both this INITIATE and the one at 24 run while the list is still being filled, before
-        // the chat starts. Image 96 is therefore the one on screen when the conversation opens.
+        // Both this INITIATE and the INITIATE(96) below run while the list is still being filled,
+        // before the chat starts. Image 96 is therefore the one on screen when the conversation
+        // opens.
         CG.INITIATE(95, Vector2.zero, COLOR_CONTROL.CG_STATE.STAGE1);
         Chatter.Add(UI.CreateSpeech(2, 3, "YOU GOTTA GO THROUGH ME*FIRST.", "BONNIE", 6));
         Chatter.Add(UI.CreateSpeech(68, 0, "IT SEEMS YOU MY DEAR NEED*TO LEARN YOUR PLACE!", "COLORGRAVE", 5));

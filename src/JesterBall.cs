@@ -1113,8 +1113,8 @@ public class JesterBall : MonoBehaviour
                         {
                             case MotherBrain.DIRECTION.UP:
                                 {
-                                    // RoundToInt rounds halves to even, so a speed of 4.5 moves 4
-                                    // px and 5.5 moves 6 before the clamp takes effect.
+                                    // The speed is clamped to 0..5 first, then rounded; RoundToInt
+                                    // rounds halves to even, so a speed of 4.5 moves 4 px.
                                     transform.position += Vector3.up * Mathf.RoundToInt(Mathf.Clamp(SCYTHE_SPEED, 0, 5));
                                 }
                                 break;

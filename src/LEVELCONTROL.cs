@@ -91,8 +91,8 @@ public class LEVELCONTROL : MonoBehaviour
     }
 
     /// <summary>
-    /// A boss counts as beaten undamaged when the player still has the HP the fight began with; a heal
-    /// sets BOSS_STARTHP to 6, above the maximum, so a healed fight never counts.
+    /// A boss counts as beaten undamaged when the player is still at BOSS_STARTHP (3, full health); a
+    /// bandage sets it to 6, above the maximum, so until the next death no boss counts.
     /// </summary>
     public void BOSS_LONGSHOT_CHECK()
     {

@@ -389,7 +389,7 @@ public class MAGGIE : MonoBehaviour
 					Chatter.Add(UI.CreateSpeech(ID, 0, "WONDERFUL.*LET'S GO GET YOU REFRESHED.", NameString, 5));
 					GameMaster.GM.UI.InitiateChat(Chatter, UI.QuestionType.NULL);
 
-					// The coroutine is started after InitiateChat so its wait-for-READY covers
+					// The coroutine is started after InitiateChat so its wait for IDLE covers
 					// this reply line.
 					StartCoroutine(TUTORIAL_START());
 				}

@@ -624,7 +624,7 @@ public partial class PlayerCharacter : MonoBehaviour
     }
 
     /// <summary>
-    /// Maps B to actions on press only. JESTER uses the pocket item only in NORMAL and plays the
+    /// Maps B to actions on press only. BELLE uses the pocket item only in NORMAL and plays the
     /// guitar while ROCKING; BONNIE slashes only in NORMAL. The long list of empty cases makes B do
     /// nothing in every other state.
     /// </summary>
