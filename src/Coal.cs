@@ -100,7 +100,7 @@ public class COAL : MonoBehaviour
                             DICE = Random.Range(0, 100);
                             Greeted = true;
                         }
-                        // Evented is never reset in the shown code. At this location an event can
+                        // Evented is never reset in this class. At this location an event can
                         // fire only once per lifetime of the component, and after that every talk
                         // uses NormalLoop.
                         if (EventCheck() == true && Evented == false)

@@ -32,7 +32,7 @@ public class ELINORE : MonoBehaviour {
         EVENTED
     }
     /// <summary>
-    /// Lives only on this instance and never resets in the shown code. It caps this NPC at one
+    /// Lives only on this instance and never resets in this class. It caps this NPC at one
     /// scripted event per instance, while DICE and Greeted cap the greeting the same way.
     /// </summary>
     public EVENT_STATUS E_STATE = new EVENT_STATUS();
@@ -72,7 +72,7 @@ public class ELINORE : MonoBehaviour {
         //----FIRST MEET
         else if (POS_STATE == STATUS.GREVENFEL) {
             // A quest value of 0 means never met. Meet writes STAGE0 right away, so the
-            // introduction plays only once across saves.
+            // introduction plays only once a save.
             if (GameMaster.GM.Save.Data.Quests[ID] == 0) {
                 Meet();
             } else {

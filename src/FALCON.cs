@@ -286,7 +286,7 @@ public class FALCON : MonoBehaviour
     }
 
     /// <summary>
-    /// Only records the answer; no code shown here reads QYes or QNo, and the cleared Chatter is
+    /// Only records the answer; nothing in this class reads QYes or QNo, and the cleared Chatter is
     /// rebuilt by the next Chat call.
     /// </summary>
     public void Reply(bool Yes)

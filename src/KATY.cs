@@ -215,7 +215,7 @@ public class KATY : MonoBehaviour
     NPC.QuestionState Question;
 
     /// <summary>
-    /// This only records the answer in QYes or QNo. Nothing shown here reads those flags.
+    /// This only records the answer in QYes or QNo. Nothing in this class reads those flags.
     /// </summary>
     public void Reply(bool Yes)
     {

@@ -154,7 +154,7 @@ public class LANCEL : MonoBehaviour
     NPC.QuestionState Question;
 
     /// <summary>
-    /// Reply only sets QYes or QNo. None of the shown code reads them back.
+    /// Reply only sets QYes or QNo. Nothing in this class reads them back.
     /// </summary>
     public void Reply(bool Yes)
     {

@@ -86,7 +86,7 @@ public class NPC : MonoBehaviour
     SpriteRenderer SpriteRen;
     Animator ANIM;
     /// <summary>
-    /// Not used in the shown methods.
+    /// Not used in this class.
     /// </summary>
     List<UI.Speech> CHAT = new List<UI.Speech>();
 
@@ -130,8 +130,8 @@ public class NPC : MonoBehaviour
     }
 
     /// <summary>
-    /// Each named villager forwards to its own script; MERCHANT, NECROBUN and TEDRA use scripts
-    /// whose names differ from the enum.
+    /// Each named villager forwards to its own script; MERCHANT, NECROBUN, TEDRA, GUEST and NULL
+    /// use scripts whose names differ from the enum.
     /// </summary>
     public void Talk()
     {

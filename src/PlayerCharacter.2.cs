@@ -18,7 +18,7 @@ public partial class PlayerCharacter : MonoBehaviour
             case GameMaster.STATE.INGAME: //Are we playing the core game at the moment?
                 // This reset runs before the status switch, so any movement cancels a look-up or
                 // look-down in every status. A held up or down input must then count down a fresh
-                // 60 before it takes effect again. It is also the only way shown here that a
+                // 60 before it takes effect again. It is also the only place in this method that a
                 // crouch look-down is cleared.
                 if (MOVEMENT == MOVING_CHECK.MOVING)
                 {

@@ -504,7 +504,7 @@ public partial class PlayerCharacter : MonoBehaviour
 			PlaySFX(UnityEngine.Random.Range(9, 12));
 			if (SPECIALSTATE != SPECIAL.GHOSTING)
 			{
-				// A 30-unit immunity window is given, unless ghosting already makes the player
+				// A 30-frame immunity window is given, unless ghosting already makes the player
 				// invulnerable.
 				IMMUNE_TIME(30);
 			}

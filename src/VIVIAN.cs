@@ -45,7 +45,7 @@ public class VIVIAN : MonoBehaviour
     /// </summary>
     int DICE;
     /// <summary>
-    /// Only ever set to true in the code shown. After the first roll, DICE keeps its value until
+    /// Only ever set to true in this class. After the first roll, DICE keeps its value until
     /// another event path rolls it again.
     /// </summary>
     bool Greeted;
@@ -848,7 +848,7 @@ public class VIVIAN : MonoBehaviour
 
 
     /// <summary>
-    /// Records the player's yes/no answer. Question is never assigned in the code shown, so the
+    /// Records the player's yes/no answer. Question is never assigned in this class, so the
     /// switch only ever sees its default value.
     /// </summary>
     public void Reply(bool Yes)
