@@ -1,4 +1,4 @@
-// PlayerCharacter.9.cs imports this namespace but uses nothing from it (every name it uses is global).
+// PlayerCharacter.Triggers.cs imports this namespace but uses nothing from it (every name it uses is global).
 namespace textAssets
 {
 }
