@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Beakston, Bonnie's bird, the boss of her first fight (declared in Bonnie.cs, where it was
+/// Beakston, Bonnie's bird, the boss of her first fight (declared in BonnieBosses.cs, where it was
 /// BONNIE1). It asks GameMaster for its intro when it appears, can be hurt once AGRO is called,
 /// and ends the level itself at 0 HP as MALICE1 does (BONNIE1_CUTSCENE has no ending); in an arcade
 /// mode it is the last stage's boss, and its fall ends the run (ARCADE_FINALE).

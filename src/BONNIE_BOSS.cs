@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Bonnie in her second fight (declared in Bonnie.cs, where it was BONNIE2), on the same object
+/// Bonnie in her second fight (declared in BonnieBosses.cs, where it was BONNIE2), on the same object
 /// as her BONNIE villager script, whose Chat starts the fight. Her SHIELD barriers turn the ball;
 /// only a vault on her head (VAULT_HIT) costs her HP, and each such hit raises the barriers again.
 /// At 0 HP she is marked BEATEN and Chat hands the ending to BONNIE2_CUTSCENE(false).
