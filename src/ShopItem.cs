@@ -439,7 +439,7 @@ public class ShopItem : MonoBehaviour
                 GameMaster.GM.PC.ITEM_GET(GetComponent<SpriteRenderer>().sprite);
                 break;
             case ShopItem.Item.HEARTH_BOOT:
-                GameMaster.GM.PC.EQUIP_POCKET(PlayerCharacter.POCKET_ITEM.WINGS);
+                GameMaster.GM.PC.EQUIP_POCKET(PlayerCharacter.POCKET_ITEM.HEARTH_BOOT);
                 GameMaster.GM.PC.ITEM_GET(GetComponent<SpriteRenderer>().sprite);
                 break;
             case ShopItem.Item.GOLDEN_BANDAGE:
