@@ -170,10 +170,9 @@ public partial class PlayerCharacter : MonoBehaviour
 						switch (ANGLE_CHECK(MotherBrain.DIRECTION.DOWN, Mod))
 						{
 							case DIRECTION.DOWN:
-								// Facing down-left, a clear DOWN on the second check keeps the
-								// diagonal. The matching down-right branch turns the same result
-								// into straight down.
-								MOVEMENT_DIR = MotherBrain.DIRECTION.DOWNLEFT; break;
+								// Facing down-left, a clear DOWN on the second check gives straight
+								// down, as in the other three diagonals.
+								MOVEMENT_DIR = MotherBrain.DIRECTION.DOWN; break;
 							case DIRECTION.DOWNLEFT:
 								MOVEMENT_DIR = MotherBrain.DIRECTION.DOWNLEFT; break;
 							default:
