@@ -74,6 +74,7 @@ public class TRENTON : MonoBehaviour
                 LEVEL_1();
                 break;
             case STATUS.CAMP:
+                if (!Greeted) { DICE = Random.Range(0, 100); Greeted = true; }
                 CAMP_CHAT();
                 break;
             default:
@@ -111,9 +112,8 @@ public class TRENTON : MonoBehaviour
     }
 
     /// <summary>
-    /// DICE is only rolled in the CITY path of Chat. A CAMP instance sees whatever value this
-    /// component holds, which is 0 on an instance that has never rolled, so it picks the last
-    /// variant.
+    /// DICE is rolled once, on the first talk at camp, as in the CITY path of Chat, and picks
+    /// one of the three variants.
     /// </summary>
     void CAMP_CHAT()
     {
