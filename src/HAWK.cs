@@ -132,8 +132,7 @@ public class HAWK : MonoBehaviour
 					}
 				}
 				break;
-			// The shop and city scenes never roll DICE themselves. If no roll has happened yet,
-			// DICE is 0 and the last scene of each plays.
+			// The shop and city scenes roll DICE once, on the first talk, as the inn does.
 			case STATUS.SHOP:
 				if(GameMaster.GM.Save.Data.Quests[ID] == Quest.NULL)
 				{
@@ -142,6 +141,11 @@ public class HAWK : MonoBehaviour
 				}
 				else
 				{
+					if (!Greeted)
+					{
+						DICE = Random.Range(0, 100);
+						Greeted = true;
+					}
 					SHOP_LOOP();
 				}
 				break;
@@ -153,6 +157,11 @@ public class HAWK : MonoBehaviour
 				}
 				else
 				{
+					if (!Greeted)
+					{
+						DICE = Random.Range(0, 100);
+						Greeted = true;
+					}
 					CITY_LOOP();
 				}
 				break;
