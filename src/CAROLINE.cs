@@ -89,8 +89,9 @@ public class CAROLINE : MonoBehaviour
                 break;
             case STATUS.GREVENFEL:
                 {
-                    // Stage 0 is met the player but they haven't come asking for help
-                    if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.STAGE0)
+                    // Quest INACTIVE means the player has never met her; Meet() moves it to STAGE0
+                    // so the introduction plays once per save.
+                    if (GameMaster.GM.Save.Data.Quests[ID] == SaveSystem.Quest.INACTIVE)
                     {
                         Meet();
                     }
