@@ -15,7 +15,7 @@ public class PLAYER_PROJECTILE : MonoBehaviour
     LIFETIME = 800;
   }
   /// <summary>
-  /// MovePrep runs before MOVING, so a shot fired into a wall pops at once.
+  /// MOVING is set before MovePrep, so a shot fired into a wall pops at once and stays popped.
   /// </summary>
   public void FIRE(MotherBrain.DIRECTION D)
   {
@@ -33,8 +33,8 @@ public class PLAYER_PROJECTILE : MonoBehaviour
 
 
     }
-    MovePrep();
     STATE = STATUS.MOVING;
+    MovePrep();
   }
 
   void FixedUpdate()
