@@ -273,8 +273,8 @@ public class Interactable : MonoBehaviour
 
 	/// <summary>
 	/// Cooldown lengths are in fixed ticks. At Unity's default fixed step of 0.02 s, 30 ticks is
-	/// 0.6 s and 180 ticks is 3.6 s. FINISH, HANG, CANNON, ANGLE and DOOR keep their collider on
-	/// during the cooldown, and FINISH's caller turns it off itself.
+	/// 0.6 s and 180 ticks is 3.6 s. FINISH, HANG, CANNON, ANGLE, DOOR and AIR_SWITCH keep their
+	/// collider on during the cooldown, and FINISH's caller turns it off itself.
 	/// </summary>
 	public void CD()
 	{
@@ -293,6 +293,7 @@ public class Interactable : MonoBehaviour
 			case Int.CANNON: CDTIME = 30; STATE = STATUS.COOLDOWN; break;
 			case Int.ANGLE: CDTIME = 30; STATE = STATUS.COOLDOWN;break;
 			case Int.DOOR: CDTIME = 30; STATE = STATUS.COOLDOWN;break;
+			case Int.AIR_SWITCH: CDTIME = 30; STATE = STATUS.COOLDOWN; break;
 			case Int.SWITCH: COLL.enabled = false; CDTIME = 30; STATE = STATUS.COOLDOWN;break;
 			case Int.PICKUP: COLL.enabled = false; CDTIME = 180; STATE = STATUS.COOLDOWN;break;
 			case Int.BAKING_STALL: COLL.enabled = false; CDTIME = 180; STATE = STATUS.COOLDOWN;break;
