@@ -210,12 +210,11 @@ public partial class PlayerCharacter : MonoBehaviour
                         switch (PSTATUS)
                         {
                             case STATUS.CLIMB:
-                                // The player is detached from the parent transform and the
-                                // interactable before the state change, so it no longer moves with
-                                // the ladder, rope or ledge.
+                                // The player is detached from the parent transform before the
+                                // state change, so it no longer moves with the ladder, rope or
+                                // ledge; the ladder is reset and released after it.
                                 transform.parent = null;
                                 CurInt.CD();
-                                CurInt = null;
                                 CHANGE_PSTATE(STATUS.NORMAL);
                                 ANIM.SetTrigger("JUMP");
                                 ANIM.SetBool("GROUNDED", false);
@@ -299,7 +298,6 @@ public partial class PlayerCharacter : MonoBehaviour
                             case STATUS.CLIMB:
                                 transform.parent = null;
                                 CurInt.CD();
-                                CurInt = null;
                                 CHANGE_PSTATE(STATUS.NORMAL);
                                 ANIM.SetTrigger("JUMP");
                                 ANIM.SetBool("GROUNDED", false);
