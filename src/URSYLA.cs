@@ -231,11 +231,11 @@ public class URSYLA : MonoBehaviour
         {
             return false;
         }
-        // The dating-advice event needs quest 17 at STAGE1 and its entry 1 still UNLOCKED, not yet
+        // The dating-advice event needs quest 17 at STAGE1 and its entry 15 still UNLOCKED, not yet
         // COLLECTED.
         if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
         {
-            if (GameMaster.GM.Save.Data.DATING_ADVICE[1] == SaveSystem.COLLECTABLE.UNLOCKED)
+            if (GameMaster.GM.Save.Data.DATING_ADVICE[15] == SaveSystem.COLLECTABLE.UNLOCKED)
             {
                 return true;
             }
@@ -268,12 +268,12 @@ public class URSYLA : MonoBehaviour
         {
             if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
             {
-                if (GameMaster.GM.Save.Data.DATING_ADVICE[1] == SaveSystem.COLLECTABLE.UNLOCKED)
+                if (GameMaster.GM.Save.Data.DATING_ADVICE[15] == SaveSystem.COLLECTABLE.UNLOCKED)
                 {
                     E_STATE = EVENT_STATUS.EVENTED;
                     // Marking the entry COLLECTED both stores the advice and closes this event for
                     // good.
-                    GameMaster.GM.Save.Data.DATING_ADVICE[1] = SaveSystem.COLLECTABLE.COLLECTED;
+                    GameMaster.GM.Save.Data.DATING_ADVICE[15] = SaveSystem.COLLECTABLE.COLLECTED;
                     DATING_ADVICE();
                     return;
                 }

@@ -115,7 +115,7 @@ public class VERTH : MonoBehaviour
             if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
             {
                 // Entry 24 is this character's slot in the dating-advice collection; URSYLA uses
-                // entry 1.
+                // entry 15.
                 if (GameMaster.GM.Save.Data.DATING_ADVICE[24] == SaveSystem.COLLECTABLE.UNLOCKED)
                 {
                     E_STATE = EVENT_STATUS.EVENTED;
