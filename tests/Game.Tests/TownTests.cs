@@ -92,6 +92,16 @@ public class TownTests : Play
         Keyboard.current[Key.RightArrow].Release();
         Assert.Equal(new Vector3(-356, 144), WalkToWall(Key.LeftArrow));   // WALL_W at -96
         Assert.Equal(new Vector3(-236, 144), WalkToWall(Key.RightArrow));  // WALL_E at +48
+
+        // A step whose top juts out past its base: walking down-left into it goes straight down, as on the
+        // other diagonals, till only the base is beside her.
+        Boot.Box("STEP_TOP", "WALL", new Vector2(-250, 131), new Vector2(16, 18));
+        Boot.Box("STEP_BASE", "WALL", new Vector2(-254, 111), new Vector2(16, 22));
+        Keyboard.current[Key.LeftArrow].Press();
+        Keyboard.current[Key.DownArrow].Press();
+        Until(() => At.y <= 140, 30, "down the step");
+        Assert.Equal(-237, At.x);
+        Keyboard.current.ReleaseAll();
         Assert.Equal(GameMaster.STATE.OVERWORLD, GM.GAMESTATE);
         Assert.Empty(Debug.Exceptions);
     }
@@ -170,6 +180,18 @@ public class TownTests : Play
         Assert.False(stall.GetComponent<Interactable>().enabled);
         ReadChat();
         Until(() => GM.GAMESTATE == GameMaster.STATE.INGAME && GM.PC.PSTATUS == PlayerCharacter.STATUS.NORMAL, 200, "item got");
+
+        // The hearth boots are pocketed as themselves. The room's trigger, built before them, is what Up finds
+        // first over the whole level, so they are asked as Up would ask them.
+        GM.Save.ADDCOINS(220);
+        var boots = Boot.Part("BOOTS", Interactable.Int.ITEM, stall.transform.position + new Vector3(64, 0), new Vector2(16, 32));
+        Boot.Add<ShopItem>(boots, b => b.Slot = ShopItem.Item.HEARTH_BOOT);
+        boots.SetActive(true);
+        boots.GetComponent<Interactable>().Interact(GM.PC);
+        ReadToQuestion();
+        A();
+        Assert.Equal(PlayerCharacter.POCKET_ITEM.HEARTH_BOOT, GM.PC.POCKET);
+        ReadChat();
         Assert.Empty(Debug.Exceptions);
     }
 
@@ -333,15 +355,7 @@ public class TownTests : Play
 
         // YANA at her birthday's stage tells of it once; the next talk is small talk.
         GM.Save.Data.Quests[(int)SaveSystem.QUEST.YANA] = SaveSystem.Quest.STAGE8;
-        var yana = Boot.Villager<YANA>(NPC.NPCName.YANA, at);
-        TalkTo(yana);
-        Assert.Contains("THIRTEEN", string.Concat(Lines()));
-        ReadChat();
-        TalkTo(yana);
-        Assert.DoesNotContain("THIRTEEN", string.Concat(Lines()));
-        ReadChat();
-        UnityEngine.Object.Destroy(yana.gameObject);
-        Frames(1);
+        SaysOnce(Boot.Villager<YANA>(NPC.NPCName.YANA, at), "THIRTEEN");
 
         // BONNIE's jail copy, the only one shown at her quest's sixth stage, plays her arrest.
         GM.Save.Data.Quests[2] = SaveSystem.Quest.STAGE6;
@@ -353,7 +367,33 @@ public class TownTests : Play
         Assert.Contains("UNDER ARREST", string.Concat(Lines()));
         ReadChat();
         Assert.Equal(SaveSystem.Quest.STAGE7, GM.Save.Data.Quests[2]);
+        UnityEngine.Object.Destroy(jail);
+        Frames(1);
+
+        // CAROLINE, never met, asks after EMA once.
+        SaysOnce(Boot.Villager<CAROLINE>(NPC.NPCName.CAROLINE, at), "BUNNY EARS");
+
+        // VIVIAN's and URSYLA's dating advice each keep a slot of their own: hearing one leaves the other's.
+        GM.Save.Data.Quests[17] = SaveSystem.Quest.STAGE1;
+        GM.Save.Data.Quests[3] = GM.Save.Data.Quests[38] = SaveSystem.Quest.STAGE0;   // VIVIAN and URSYLA met
+        SaysOnce(Boot.Villager<VIVIAN>(NPC.NPCName.VIVIAN, at), "DATING*ADVICE");
+        TalkTo(Boot.Villager<URSYLA>(NPC.NPCName.URSYLA, at));
+        Assert.Contains("THANKS FOR NOTHING", string.Concat(Lines()));
+        ReadChat();
         Assert.Empty(Debug.Exceptions);
+    }
+
+    // Two talks: the first says the words, the next does not; then the villager goes.
+    void SaysOnce(Component villager, string words)
+    {
+        TalkTo(villager);
+        Assert.Contains(words, string.Concat(Lines()));
+        ReadChat();
+        TalkTo(villager);
+        Assert.DoesNotContain(words, string.Concat(Lines()));
+        ReadChat();
+        UnityEngine.Object.Destroy(villager.gameObject);
+        Frames(1);
     }
 
     // A talks to the villager once its talk's cooldown is over.
