@@ -74,7 +74,11 @@ public class TRENTON : MonoBehaviour
                 LEVEL_1();
                 break;
             case STATUS.CAMP:
-                if (!Greeted) { DICE = Random.Range(0, 100); Greeted = true; }
+                if (!Greeted)
+                {
+                    DICE = Random.Range(0, 100);
+                    Greeted = true;
+                }
                 CAMP_CHAT();
                 break;
             default:

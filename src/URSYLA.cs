@@ -231,8 +231,8 @@ public class URSYLA : MonoBehaviour
         {
             return false;
         }
-        // The dating-advice event needs quest 17 at STAGE1 and its entry 15 still UNLOCKED, not yet
-        // COLLECTED.
+        // The dating-advice event needs quest 17 at STAGE1 and its entry 15 still UNLOCKED, not
+        // yet COLLECTED.
         if (GameMaster.GM.Save.Data.Quests[17] == SaveSystem.Quest.STAGE1)
         {
             if (GameMaster.GM.Save.Data.DATING_ADVICE[15] == SaveSystem.COLLECTABLE.UNLOCKED)
