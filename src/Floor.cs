@@ -124,6 +124,8 @@ public class Floor : MonoBehaviour
             case FloorType.COUNTDOWNER:
                 ANIM = GetComponent<Animator>();
                 COLL = GetComponent<Collider2D>();
+                // Three contacts or hits, each playing STAGE, before the tile collapses.
+                COUNTER = 3;
                 break;
 
             case FloorType.METAL_CRATE:

@@ -368,7 +368,22 @@ public class LevelTests : Play
     [Fact]
     public void SpikesHurtOncePerImmunityDeadlySpikesKillThroughItAndACannonFearsOnlyTheDeadly()
     {
+        Floor tile = null;                                     // a countdowner tile above the floor
+        AddToLevel(() =>
+        {
+            var go = Boot.Box("TILE", "PLAYERTRIGGERS", new Vector2(-120, 40), new Vector2(32, 16));
+            go.SetActive(false);
+            go.layer = LayerMask.NameToLayer("WALL");
+            Boot.Add<Animator>(go);
+            tile = Boot.Add<Floor>(go, f => f.Type = Floor.FloorType.COUNTDOWNER);
+            Built(go);
+        });
         EnterLevel();
+        PC.transform.position = new Vector3(-120, 100);
+        Until(() => PC.transform.position.y == 72, 60, "on the tile");
+        Assert.Equal(Floor.STATE.IDLE, tile.STATUS);           // the first contact only counts down
+        Until(() => !tile.gameObject.activeSelf, 60, "tile collapsed");
+        Until(() => PC.Grounded, 60, "on the floor");
         var spikes = GameObject.Find("SPIKES").GetComponent<Hazard>();
         spikes.DEATH_ONLY(PC);
         Assert.Equal(3, PC.HP);
