@@ -443,11 +443,10 @@ public partial class PlayerCharacter : MonoBehaviour
                                             break;
                                     }
                                     break;
-                                // This branch sets LOOK_DIR to UP after the 60-count, but it
-                                // always aims at the player and never reads LOOK_DIR. The camera
-                                // stays centred here even after LOOK_DIR becomes UP.
+                                // Once the 60-count sets LOOK_DIR to UP the aim eases 48 units
+                                // up; releasing up or leaving the ground cancels it, as on land.
                                 case MOVING_CHECK.STATIC:
-                                    CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position,
+                                    CAM_TAR.position = Vector3.MoveTowards(CAM_TAR.position, transform.position + (LOOK_DIR == MotherBrain.DIRECTION.UP ? Vector3.up * 48.0f : Vector3.zero),
                                             GameMaster.GM.TimeMulti * 1.0f);
                                     if (InputManager.IM.Y > 0.0f && Grounded) //Looking up and on ground
                                     {
@@ -460,6 +459,8 @@ public partial class PlayerCharacter : MonoBehaviour
                                     }
                                     else
                                     {
+                                        ANIM.SetBool("LOOKUP", false);
+                                        LOOK_DIR = MotherBrain.DIRECTION.NULL;
                                         LOOK_TIMER = 60;
                                     }
                                     break;

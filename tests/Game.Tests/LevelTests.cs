@@ -377,13 +377,23 @@ public class LevelTests : Play
             Boot.Add<Animator>(go);
             tile = Boot.Add<Floor>(go, f => f.Type = Floor.FloorType.COUNTDOWNER);
             Built(go);
+            Boot.Box("POOL", "PLAYERTRIGGERS", new Vector2(-120, 32), new Vector2(48, 64), "Water");
         });
         EnterLevel();
         PC.transform.position = new Vector3(-120, 100);
         Until(() => PC.transform.position.y == 72, 60, "on the tile");
         Assert.Equal(Floor.STATE.IDLE, tile.STATUS);           // the first contact only counts down
         Until(() => !tile.gameObject.activeSelf, 60, "tile collapsed");
-        Until(() => PC.Grounded, 60, "on the floor");
+        Until(() => PC.transform.position.y == 24, 60, "on the floor");
+        var room = GameObject.Find("ROOM").GetComponent<Collider2D>();
+        room.enabled = false;                                  // else Up, held, asks the room-wide trigger each step
+        Keyboard.current[Key.E].Press();                       // running on the spot in the water, up held
+        Keyboard.current[Key.UpArrow].Press();
+        Until(() => PC.CAM_TAR.position.y == 24 + 48, 300, "looking up");
+        Keyboard.current[Key.UpArrow].Release();
+        Until(() => !PC.GetComponent<Animator>().GetBool("LOOKUP"), 5, "up released");
+        Keyboard.current[Key.E].Release();
+        room.enabled = true;
         var spikes = GameObject.Find("SPIKES").GetComponent<Hazard>();
         spikes.DEATH_ONLY(PC);
         Assert.Equal(3, PC.HP);
